@@ -1,0 +1,30 @@
+using System.Runtime.Serialization;
+
+namespace Fdi.Frame
+{
+    /// <summary>
+    /// A value for a frame application to use.
+    /// </summary>
+    [System.Serializable()]
+    [DataContract()]
+    public class HostProperty : FdiDataType<HostProperty>
+    {
+        /// <summary>
+        /// Gets or sets the key.
+        /// </summary>
+        /// <value>
+        /// The key.
+        /// </value>
+        [DataMember(IsRequired = true)]
+        public string Key { get; set; }
+
+        /// <summary>
+        /// Gets or sets the value.
+        /// </summary>
+        /// <value>
+        /// The value.
+        /// </value>
+        [DataMember(IsRequired = true)]
+        public string Value { get; set; }
+    }
+}

@@ -1,0 +1,39 @@
+using System.Runtime.Serialization;
+
+namespace Fdi.Frame.ImportExport
+{
+    /// <summary>
+    /// A exported object.
+    /// </summary>
+    [System.Serializable()]
+    [DataContract()]
+    public sealed class InitExportResponse : FdiDataType<InitExportResponse>
+    {
+        /// <summary>
+        /// Gets or sets the fully qualified file name.
+        /// </summary>
+        /// <value>
+        /// The fully qualified file name.
+        /// </value>
+        [DataMember(IsRequired = true)]
+        public string FullyQualifiedFileName { get; set; }
+
+        /// <summary>
+        /// Gets or sets the index of the selected filter.
+        /// </summary>
+        /// <value>
+        /// The index of the selected filter.
+        /// </value>
+        [DataMember(IsRequired = true)]
+        public int SelectedFilterIndex { get; set; }
+
+        /// <summary>
+        /// Gets or sets the file handle.
+        /// </summary>
+        /// <value>
+        /// The file handle.
+        /// </value>
+        [DataMember(IsRequired = true)]
+        public uint FileHandle { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace uFDI.Infrastructure.Dtm.Ui
+{
+    /// <summary>
+    /// Parameterless signal that asks the host to close the sender.
+    /// </summary>
+    public delegate void CloseMeRequestHandler();
+}
