@@ -1,3 +1,4 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -27,13 +28,12 @@ namespace Fdi
                 object propertyValue = propertyInfo.GetValue(this, null);
 
                 // Inherited attributes are left out. A property with no attributes is skipped
-                // entirely, even if its value is IVerifiable. Only the first attribute returned is
-                // consulted.
+                // entirely, even if its value is IVerifiable.
                 object[] attributes = propertyInfo.GetCustomAttributes(false);
 
                 if (attributes.Length > 0)
                 {
-                    DataMemberAttribute DataMemberAttribute = attributes[0] as DataMemberAttribute;
+                    DataMemberAttribute DataMemberAttribute = System.Array.Find(attributes, a => a is DataMemberAttribute) as DataMemberAttribute;
 
                     // A present IVerifiable value is checked recursively whether required or not,
                     // so an FdiList member must also be non-empty.
@@ -41,7 +41,7 @@ namespace Fdi
                     {
                         verifiableProperty.Verify();
                     }
-                    else if (propertyValue == null && DataMemberAttribute.IsRequired == true)
+                    else if (propertyValue == null && DataMemberAttribute?.IsRequired == true)
                     {
                         // Value types are never null, so required int, uint, bool and DateTime
                         // members always pass.

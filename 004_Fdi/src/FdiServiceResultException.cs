@@ -1,4 +1,4 @@
-using Fdi.DeviceAccess;
+using uFDI.Infrastructure.DeviceAccess;
 using System;
 using System.Runtime.Serialization;
 

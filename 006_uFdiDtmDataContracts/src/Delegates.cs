@@ -1,4 +1,5 @@
 using uFdiDtm.DataContracts.Communication;
+using uFDI.Infrastructure.Datatypes;
 
 namespace uFdiDtm.DataContracts
 {

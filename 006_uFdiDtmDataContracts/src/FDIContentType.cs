@@ -1,7 +1,6 @@
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using uFdiDtm.DataContracts.Catalog;
-using uFdiDtm.DataContracts.Dtm;
 
 namespace uFdiDtm.DataContracts
 {

@@ -1,6 +1,7 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.DeviceAccess
+namespace uFDI.Infrastructure.DeviceAccess
 {
     /// <summary>
     /// A range of indexes for accessing a value that is an array.
@@ -8,7 +9,7 @@ namespace Fdi.DeviceAccess
     [System.Serializable]
     [DataContract()]
     [System.CLSCompliant(false)]
-    public sealed class ArrayIndexRange : FdiDataType<ArrayIndexRange>
+    public sealed class ArrayIndexRange : uFdiDataType<ArrayIndexRange>
     {
         /// <summary>
         /// Gets or sets the start index.

@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.DeviceAccess
+namespace uFDI.Infrastructure.DeviceAccess
 {
     /// <summary>
     /// Result of a browse method.
     /// </summary>
     [System.Serializable()]
     [DataContract()]
-    public class BrowseResult : FdiDataType<BrowseResult>
+    public class BrowseResult : uFdiDataType<BrowseResult>
     {
         /// <summary>
         /// Gets or sets the path of the node.

@@ -1,14 +1,16 @@
+using DataTypes = uFDI.Infrastructure.Datatypes;
+using uFDI.Infrastructure.Datatypes;
 using System;
 using System.Runtime.Serialization;
 
-namespace Fdi.DeviceAccess
+namespace uFDI.Infrastructure.DeviceAccess
 {
     /// <summary>
     /// An event for when monitored items have changed.
     /// </summary>
     [System.Serializable()]
     [DataContract()]
-    public class ChangeNotificationData : FdiDataType<ChangeNotificationData>
+    public class ChangeNotificationData : uFdiDataType<ChangeNotificationData>
     {
         /// <summary>
         /// Gets or sets the data value.

@@ -1,8 +1,8 @@
-using Fdi.DataTypes;
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
 
-namespace Fdi.DeviceAccess
+namespace uFDI.Infrastructure.DeviceAccess
 {
     /// <summary>
     /// An error indicating an inner error about another error.

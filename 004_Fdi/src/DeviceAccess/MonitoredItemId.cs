@@ -1,4 +1,5 @@
-namespace Fdi.DeviceAccess
+using uFDI.Infrastructure.Datatypes;
+namespace uFDI.Infrastructure.DeviceAccess
 {
     /// <summary>
     /// A identifier for a monitoring item.

@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.DeviceAccess
+namespace uFDI.Infrastructure.DeviceAccess
 {
     /// <summary>
     /// Specifies an item for monitoring.
     /// </summary>
     [System.Serializable]
     [DataContract]
-    public class MonitoredItemSpecifier : FdiDataType<MonitoredItemSpecifier>
+    public class MonitoredItemSpecifier : uFdiDataType<MonitoredItemSpecifier>
     {
         /// <summary>
         /// Gets the node.

@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.DeviceAccess
+namespace uFDI.Infrastructure.DeviceAccess
 {
     /// <summary>
     /// The data to identify a node.
     /// </summary>
     [System.Serializable]
     [DataContract]
-    public class NodeSpecifier : FdiDataType<NodeSpecifier>
+    public class NodeSpecifier : uFdiDataType<NodeSpecifier>
     {
         /// <summary>
         /// Gets the node path.

@@ -1,14 +1,16 @@
+using DataTypes = uFDI.Infrastructure.Datatypes;
+using uFDI.Infrastructure.Datatypes;
 using System;
 using System.Runtime.Serialization;
 
-namespace Fdi.DeviceAccess
+namespace uFDI.Infrastructure.DeviceAccess
 {
     /// <summary>
     /// Result of a read.
     /// </summary>
     [System.Serializable()]
     [DataContract()]
-    public class ReadResult : FdiDataType<ReadResult>
+    public class ReadResult : uFdiDataType<ReadResult>
     {
         /// <summary>
         /// Gets or sets the value.

@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.DeviceAccess
+namespace uFDI.Infrastructure.DeviceAccess
 {
     /// <summary>
     /// Specifies an item for reading.
     /// </summary>
     [System.Serializable]
     [DataContract]
-    public sealed class ReadSpecifier : FdiDataType<ReadSpecifier>
+    public sealed class ReadSpecifier : uFdiDataType<ReadSpecifier>
     {
         /// <summary>
         /// Gets the node.

@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.DeviceAccess
+namespace uFDI.Infrastructure.DeviceAccess
 {
     /// <summary>
     /// Result of a subscribe.
     /// </summary>
     [System.Serializable]
     [DataContract()]
-    public class SubscribeResult : FdiDataType<SubscribeResult>
+    public class SubscribeResult : uFdiDataType<SubscribeResult>
     {
         /// <summary>
         /// Gets or sets the result code.

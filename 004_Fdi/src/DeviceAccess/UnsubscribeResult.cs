@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.DeviceAccess
+namespace uFDI.Infrastructure.DeviceAccess
 {
     /// <summary>
     /// Result of an unsubscription.
     /// </summary>
     [System.Serializable()]
     [DataContract()]
-    public class UnsubscribeResult : FdiDataType<UnsubscribeResult>
+    public class UnsubscribeResult : uFdiDataType<UnsubscribeResult>
     {
         /// <summary>
         /// Gets or sets the result code.

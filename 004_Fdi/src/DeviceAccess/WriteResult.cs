@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.DeviceAccess
+namespace uFDI.Infrastructure.DeviceAccess
 {
     /// <summary>
     /// Result of a write.
     /// </summary>
     [System.Serializable()]
     [DataContract()]
-    public sealed class WriteResult : FdiDataType<WriteResult>
+    public sealed class WriteResult : uFdiDataType<WriteResult>
     {
         /// <summary>
         /// Gets or sets the result code.

@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.Frame
+namespace uFDI.Infrastructure.Frame
 {
     /// <summary>
     /// A value for a frame application to use.
     /// </summary>
     [System.Serializable()]
     [DataContract()]
-    public class HostProperty : FdiDataType<HostProperty>
+    public class HostProperty : uFdiDataType<HostProperty>
     {
         /// <summary>
         /// Gets or sets the key.

@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.Frame
+namespace uFDI.Infrastructure.Frame
 {
     /// <summary>
     /// A setting for the frame application.
     /// </summary>
     [System.Serializable]
     [DataContract]
-    public class UserSetting : FdiDataType<UserSetting>
+    public class UserSetting : uFdiDataType<UserSetting>
     {
         /// <summary>
         /// Gets or sets the name.

@@ -1,3 +1,4 @@
+using Fdi;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

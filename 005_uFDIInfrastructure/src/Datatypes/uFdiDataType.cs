@@ -1,3 +1,4 @@
+using Fdi;
 using System;
 using System.IO;
 using System.Runtime.Serialization;
@@ -33,9 +34,9 @@ namespace uFDI.Infrastructure.Datatypes
                     continue;
                 }
 
-                // Only the first attribute is examined; if it is not a DataMemberAttribute, a null
-                // value here throws NullReferenceException instead of VerifyException.
-                var dataMemberAttr = attr[0] as DataMemberAttribute;
+                // The DataMemberAttribute is looked up among all attributes; a member without one is
+                // never required.
+                var dataMemberAttr = Array.Find(attr, a => a is DataMemberAttribute) as DataMemberAttribute;
 
                 IVerifiable verifiableObject;
                 // Nested verifiable members are checked recursively, so one bad inner field fails
@@ -46,7 +47,7 @@ namespace uFDI.Infrastructure.Datatypes
                 }
                 else if (o == null)
                 {	// Handle if null
-                    if (dataMemberAttr.IsRequired)
+                    if (dataMemberAttr != null && dataMemberAttr.IsRequired)
                         throw new VerifyException(currentProperty.Name + " property is required, but null!");
                 }
             }

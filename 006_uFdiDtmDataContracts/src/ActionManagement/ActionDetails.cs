@@ -1082,6 +1082,8 @@ namespace uFdiDtm.DataContracts.ActionManagement {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DialogT))]
     public abstract class LayoutT : UiElementT {
         
+        private LayoutItemsT _LayoutItemsField;
+        
         private ActionListT _PreEditActionListField;
         
         private ActionListT _PostEditActionListField;
@@ -1095,6 +1097,15 @@ namespace uFdiDtm.DataContracts.ActionManagement {
         private bool _IsIncrementalField;
         
         private bool _IsIncrementalFieldSpecified;
+        
+        public LayoutItemsT LayoutItems {
+            get {
+                return this._LayoutItemsField;
+            }
+            set {
+                this._LayoutItemsField = value;
+            }
+        }
         
         public ActionListT PreEditActionList {
             get {

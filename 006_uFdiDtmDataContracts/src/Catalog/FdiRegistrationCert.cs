@@ -36,7 +36,6 @@ namespace uFdiDtm.DataContracts.Catalog
       /// Gets or sets the reg device types.
       /// </summary>
       /// <value>The reg device types.</value>
-      [XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
       [XmlArrayAttribute(ElementName = "ListOfRegDeviceTypes", Namespace = "")]
       [XmlArrayItemAttribute(ElementName = "RegDeviceType", Namespace = "")]
       public List<RegDeviceType> RegDeviceTypes

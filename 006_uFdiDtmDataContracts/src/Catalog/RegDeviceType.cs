@@ -34,7 +34,6 @@ namespace uFdiDtm.DataContracts.Catalog
       /// Gets or sets the list of registrations.
       /// </summary>
       /// <value>The registrations.</value>
-      [XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
       [XmlArrayAttribute(ElementName = "ListOfRegistrations", Namespace = "")]
       [XmlArrayItemAttribute(ElementName = "Registration", Namespace = "")]
       public List<Registration> Registrations { get; set; }

@@ -14,8 +14,10 @@ namespace uFdiDtm.DataContracts.Catalog
 	public enum UipStyle 
 	{
 		[EnumMember(Value = "WINDOW")]
+		[XmlEnum("WINDOW")]
 		Window,
 		[EnumMember(Value = "DIALOG")]
+		[XmlEnum("DIALOG")]
 		Dialog
 	}
 }

@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.Dtm.Ui
+namespace uFDI.Infrastructure.Dtm.Ui
 {
     /// <summary>
     /// An action on the UI
     /// </summary>
     [System.Serializable()]
     [DataContract()]
-    public sealed class ApplicationSpecificActionItem : FdiDataType<ApplicationSpecificActionItem>
+    public sealed class ApplicationSpecificActionItem : uFdiDataType<ApplicationSpecificActionItem>
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ApplicationSpecificActionItem"/> class.

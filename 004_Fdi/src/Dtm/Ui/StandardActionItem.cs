@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.Dtm.Ui
+namespace uFDI.Infrastructure.Dtm.Ui
 {
     /// <summary>
     /// A standard action for the device UI.
     /// </summary>
     [System.Serializable()]
     [DataContract()]
-    public sealed class StandardActionItem : FdiDataType<StandardActionItem>
+    public sealed class StandardActionItem : uFdiDataType<StandardActionItem>
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="StandardActionItem"/> class.

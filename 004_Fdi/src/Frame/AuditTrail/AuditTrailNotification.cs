@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.Frame.AuditTrail
+namespace uFDI.Infrastructure.Frame.AuditTrail
 {
     /// <summary>
     /// A notification for a new audit trail object has been created
     /// </summary>
     [System.Serializable()]
     [DataContract()]
-    public sealed class AuditTrailNotification : FdiDataType<AuditTrailNotification>
+    public sealed class AuditTrailNotification : uFdiDataType<AuditTrailNotification>
     {
         /// <summary>
         /// Gets or sets the descriptor.

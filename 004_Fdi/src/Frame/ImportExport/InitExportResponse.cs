@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.Frame.ImportExport
+namespace uFDI.Infrastructure.Frame.ImportExport
 {
     /// <summary>
     /// A exported object.
     /// </summary>
     [System.Serializable()]
     [DataContract()]
-    public sealed class InitExportResponse : FdiDataType<InitExportResponse>
+    public sealed class InitExportResponse : uFdiDataType<InitExportResponse>
     {
         /// <summary>
         /// Gets or sets the fully qualified file name.

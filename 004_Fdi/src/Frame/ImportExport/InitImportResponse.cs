@@ -1,13 +1,14 @@
+using uFDI.Infrastructure.Datatypes;
 using System.Runtime.Serialization;
 
-namespace Fdi.Frame.ImportExport
+namespace uFDI.Infrastructure.Frame.ImportExport
 {
     /// <summary>
     /// A imported object.
     /// </summary>
     [System.Serializable()]
     [DataContract()]
-    public sealed class InitImportResponse : FdiDataType<InitImportResponse>
+    public sealed class InitImportResponse : uFdiDataType<InitImportResponse>
     {
         /// <summary>
         /// Gets or sets the fully qualified file name.

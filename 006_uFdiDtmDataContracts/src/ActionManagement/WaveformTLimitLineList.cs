@@ -1,0 +1,25 @@
+namespace uFdiDtm.DataContracts.ActionManagement {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://fdi.org/2010/client")]
+    public partial class WaveformTLimitLineList {
+        
+        private WaveformTLimitLineListLimitLineValues[] limitLineValuesField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("LimitLineValues")]
+        public WaveformTLimitLineListLimitLineValues[] LimitLineValues {
+            get {
+                return this.limitLineValuesField;
+            }
+            set {
+                this.limitLineValuesField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace uFdiDtm.DataContracts.PackageInstanceManagement
+{
+   /// <summary>
+   /// A folder of a package's components.
+   /// </summary>
+   [DataContract]
+   public class ComponentFolder
+   {
+   }
+}
