@@ -19,7 +19,6 @@ using uFdiDtm.DeviceUI;
 using KGP5000HARTDTM.Ui.ViewModel;
 using KGP5000HARTDTM.Ui;
 using uFdiDtm.DeviceUI.ViewModel;
-using Jigfdt.fdt100;
 using System.Windows.Media.Animation;
 
 namespace KGP5000HARTDTM.Ui.View
@@ -292,7 +291,7 @@ namespace KGP5000HARTDTM.Ui.View
             }
             catch (Exception ex)
             {
-                _Log.Exception("AboutView::Error in loading Theme File: {ex.Message} ", ex);
+                _Log.Exception($"AboutView::Error in loading Theme File: {ex.Message} ", ex);
             }
         }
 

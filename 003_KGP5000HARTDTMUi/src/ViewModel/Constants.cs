@@ -16,6 +16,8 @@ namespace KGP5000HARTDTM.Ui.ViewModel
         public const string Connecting = "Connecting";
         public const string Checking = "Checking";
         public const string Disconnecting = "Disconnecting";
+        public const string Dataset = "Dataset";
+        public const string Device = "Device";
     }
     public class DeviceHealthConst
     {

@@ -174,9 +174,9 @@ namespace KGP5000HARTDTM.Ui.ViewModel
             get { return _CommunicationInProgress; }
             set
             {
-                // A write is dropped unless the stored status text equals the Connected constant,
-                // so the progress indicator only changes while that text is stored.
-                if (_CommunicationStatus == CommunicationStatusConst.Connected)
+                // A write is dropped unless the stored status text equals the localized Connected
+                // text, so the progress indicator only changes while that text is stored.
+                if (_CommunicationStatus == _Resources.GetString("Res_Connected"))
                 {
                     _CommunicationInProgress = value;
                     OnPropertyChanged("CommunicationInProgress");
@@ -603,6 +603,12 @@ namespace KGP5000HARTDTM.Ui.ViewModel
                 {
                     _EditContextManager.ActiveEditContextChanged -= ActiveEditContextChanged;
                     _EditContextManager = null;
+                }
+
+                if (_ActiveEditContext != null)
+                {
+                    _ActiveEditContext.Changed -= OnEditContextChanged;
+                    _ActiveEditContext = null;
                 }
 
                 CommStatusIcon = null;

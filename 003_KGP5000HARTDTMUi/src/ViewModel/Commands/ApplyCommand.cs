@@ -4,7 +4,6 @@
 namespace KGP5000HARTDTM.Ui.ViewModel.Commands
 {
     using System;
-    using System.Windows.Forms;
     using System.Windows.Input;
     using System.Windows.Threading;
     using uDTM.Common;
@@ -88,7 +87,7 @@ namespace KGP5000HARTDTM.Ui.ViewModel.Commands
             // caller until the UI thread has raised the event.
             if (CanExecuteChanged != null)
             {
-                _dispatcher.Invoke(new Action(() =>
+                _dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
                 {
                     if (CanExecuteChanged != null)
                     {
@@ -129,7 +128,7 @@ namespace KGP5000HARTDTM.Ui.ViewModel.Commands
                     }
                     catch (Exception ex)
                     {
-                        _Log.Exception("ApplyCommand::Execute:not able to load editContext manager." + "EditContextManager is null {ex.Message}", ex);
+                        _Log.Exception("ApplyCommand::Execute:not able to load editContext manager." + $"EditContextManager is null {ex.Message}", ex);
                     }
                     finally
                     {

@@ -4,7 +4,6 @@
 namespace KGP5000HARTDTM.Ui.ViewModel.Commands
 {
     using System;
-    using System.Windows.Forms;
     using System.Windows.Input;
     using System.Windows.Threading;
     using uDTM.Common;
@@ -72,7 +71,7 @@ namespace KGP5000HARTDTM.Ui.ViewModel.Commands
             // the event is raised.
             if (CanExecuteChanged != null)
             {
-                dispatcher.Invoke(new Action(() =>
+                dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
                 {
                     if (CanExecuteChanged != null)
                     {
@@ -126,7 +125,7 @@ namespace KGP5000HARTDTM.Ui.ViewModel.Commands
                     }
                     catch (Exception ex)
                     {
-                        _Log.Exception("RevertCommand::Execute:not able to load editContext manager." + "EditContextManager is null {ex.Message}", ex);
+                        _Log.Exception("RevertCommand::Execute:not able to load editContext manager." + $"EditContextManager is null {ex.Message}", ex);
                     }
                     finally
                     {
