@@ -12,7 +12,7 @@ using Fdi.Ui.View.Charts;
 using Fdi.Ui.View.ContentViews.Grid;
 using Fdi.Ui.View.Resources;
 using Fdi.Ui.ViewModel;
-using Fdi.Ui.DataModel;
+using uFdiDtm.DataContracts.ActionManagement;
 
 namespace Fdi.Ui.View
 {

@@ -12,8 +12,7 @@ namespace Fdi.Ui
         #region Private Data Members
 
         /// <summary>
-        /// Not written to the serialization stream; after deserialization ErrorCode holds the
-        /// default value, which is code 0.
+        /// Written to the serialization stream under "ErrorCode" and restored from it.
         /// </summary>
         private readonly UiEngineErrorCode _errorCode;
 
@@ -52,6 +51,16 @@ namespace Fdi.Ui
         protected UiEngineException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
+            _errorCode = (UiEngineErrorCode)info.GetValue("ErrorCode", typeof(UiEngineErrorCode));
+        }
+
+        /// <summary>
+        /// Writes the error code with the exception data.
+        /// </summary>
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("ErrorCode", _errorCode, typeof(UiEngineErrorCode));
         }
 
         #endregion
@@ -72,6 +81,7 @@ namespace Fdi.Ui
     /// <summary>
     /// Struct containing the UID runtime error codes.
     /// </summary>
+    [Serializable]
     public struct UiEngineErrorCode
     {
         #region Public members

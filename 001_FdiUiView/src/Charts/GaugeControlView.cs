@@ -10,7 +10,8 @@ using System.Windows.Data;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using Fdi.Ui.Common.Utilities;
-using Fdi.Ui.DataModel;
+using uFdiDtm.DataContracts.ActionManagement;
+using Fdi.Ui.View.Controls;
 using Fdi.Ui.View.GaugeControl;
 using Fdi.Ui.ViewModel;
 
@@ -46,7 +47,7 @@ namespace Fdi.Ui.View.Charts
             DataContext = viewModel;
 
             viewModel.ChartUpdated += OnChartUpdated;
-            viewModel.ChartRefreshed += (s, e) => { OnChartRefreshed(); };
+            viewModel.ChartRefreshed += OnChartRefreshed;
         }
 
         public ObservableCollection<CustomTuple<Path, PointerValues>> CollectionNeedle { get; set; }
@@ -62,6 +63,11 @@ namespace Fdi.Ui.View.Charts
                 UninitializeChart();
             InitializeChart();
             _initialized = true;
+        }
+
+        private void OnChartRefreshed(object sender, EventArgs e)
+        {
+            OnChartRefreshed();
         }
 
         private void OnChartRefreshed()
@@ -176,7 +182,7 @@ namespace Fdi.Ui.View.Charts
                                     }
                                     if (_CustomNeedleCollection != null && _CustomNeedleCollection.Count() > 0)
                                     {
-                                        _Gauge.CurrentValueList = new ObservableCollection<CustomTuple<Path, PointerValues>>(_CustomNeedleCollection);
+                                        gauge.CurrentValueList = new ObservableCollection<CustomTuple<Path, PointerValues>>(_CustomNeedleCollection);
                                     }
 
                                 }
@@ -719,7 +725,7 @@ namespace Fdi.Ui.View.Charts
             if (_viewModel != null)
             {
                 _viewModel.ChartUpdated -= OnChartUpdated;
-                _viewModel.ChartRefreshed -= (s, e) => { OnChartRefreshed(); };
+                _viewModel.ChartRefreshed -= OnChartRefreshed;
                 _viewModel.Dispose();
             }
             if (_Gauge != null) { _Gauge.Dispose(); _Gauge = null; }

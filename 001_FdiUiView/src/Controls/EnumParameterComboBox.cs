@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Automation.Peers;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Fdi.Ui.DataModel;
+using uFdiDtm.DataContracts.ActionManagement;
 using Fdi.Ui.ViewModel;
 
 namespace Fdi.Ui.View.Controls

@@ -1,4 +1,4 @@
-using Fdi.Ui.DataModel;
+using uFdiDtm.DataContracts.ActionManagement;
 using System;
 using System.Linq;
 using System.Windows;
@@ -20,7 +20,7 @@ namespace Fdi.Ui.View.Controls
         /// WindowButtonView check never returns Window for them. Anything not matched counts as
         /// ParameterT.
         /// </summary>
-        public static ControlTypes GetControlType(object child)
+        public static ControlTypes GetControlType(this object child)
         {
             if (child is Fdi.Ui.View.ContentViews.ActionButtonView || child is Fdi.Ui.View.LayoutViews.InLayoutMenuView ||
                 child is Fdi.Ui.View.ContentViews.PluginView || child is Fdi.Ui.View.ContentViews.WindowButtonView)

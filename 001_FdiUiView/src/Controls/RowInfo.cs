@@ -56,7 +56,7 @@ namespace Fdi.Ui.View.Controls
             double totalvalue = 0;
             if(MaxColumnWidthList.TryGetValue(columnCount,out totalvalue))
             {
-                MaxColumnWidthList[columnCount] = totalvalue;
+                MaxColumnWidthList[columnCount] = Math.Max(totalvalue, maxWidth);
             }
             else
             {

@@ -298,7 +298,7 @@ namespace Fdi.Ui.View.Controls
                         {
                             if (rowItem != null)
                             {
-                                if (rowItem.Cells.ToList().TrueForAll(c => c.ControType == ControlTypes.ChartT || (rowItem.Cells.ToList().TrueForAll(a => a.ControType == ControlTypes.GraphT || c.ControType == ControlTypes.Datagrid) && rowItem.Cells.ToList().TrueForAll(x => x.ColumnNumber == 0))))
+                                if (rowItem.Cells.ToList().TrueForAll(c => c.ControType == ControlTypes.ChartT || (rowItem.Cells.ToList().TrueForAll(a => a.ControType == ControlTypes.GraphT || a.ControType == ControlTypes.Datagrid) && rowItem.Cells.ToList().TrueForAll(x => x.ColumnNumber == 0))))
                                 {
                                     // The width is taken across all rows, not only the rows in
                                     // this column group, so advanced controls fill the widest row.
@@ -711,7 +711,7 @@ namespace Fdi.Ui.View.Controls
                 // This mirrors the advanced-control test in UpdateActualSizeForAcrossColumn,
                 // extended with Label and a minimum of two cells. Rows like these block a
                 // resize-width update.
-                if (!this.Any(r => r.Cells.ToList().TrueForAll(c => c.ControType == ControlTypes.ChartT || (r.Cells.ToList().TrueForAll(b => b.ControType == ControlTypes.GraphT || c.ControType == ControlTypes.Label || c.ControType == ControlTypes.Datagrid) && r.Cells.Count > 1 && r.Cells.ToList().TrueForAll(k => k.ColumnNumber == 0)))))
+                if (!this.Any(r => r.Cells.ToList().TrueForAll(c => c.ControType == ControlTypes.ChartT || (r.Cells.ToList().TrueForAll(b => b.ControType == ControlTypes.GraphT || b.ControType == ControlTypes.Label || b.ControType == ControlTypes.Datagrid) && r.Cells.Count > 1 && r.Cells.ToList().TrueForAll(k => k.ColumnNumber == 0)))))
                 {
                     return true;
                 }

@@ -367,7 +367,7 @@ namespace Fdi.Ui.View.Controls
                             // The left edge is the X position from PanelRows plus one gutter for
                             // each column up to and including this one. Column 0 gets one gutter
                             // and column 2 gets three.
-                            currentMaxWidthForSpan =PanelRows.GetControlXPoint(controlInformation) + ((rowAndColumnLayout.ColumnNumber+1 ) * Gutter2);
+                            currentMaxWidthForSpan = controlInformation == null ? 0 : PanelRows.GetControlXPoint(controlInformation) + ((rowAndColumnLayout.ColumnNumber+1 ) * Gutter2);
                             double dFullWidth = 0;
                             if (controlInformation != null)
                             {

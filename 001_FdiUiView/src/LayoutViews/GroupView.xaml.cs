@@ -89,7 +89,7 @@ namespace Fdi.Ui.View.LayoutViews
 				padding = bottomPadding = dHeight / 2.0;
 
 			Padding = new Thickness(0.0, padding, 0.0, bottomPadding);
-			FontFamily = new FontFamily("Calibre");
+			FontFamily = new FontFamily("Calibri");
 			FontSize = 12;
 		}
 

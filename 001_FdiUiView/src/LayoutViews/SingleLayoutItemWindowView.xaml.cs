@@ -4,6 +4,7 @@ using System.Windows.Controls;
 
 using Fdi.Ui.View.Controls;
 using Fdi.Ui.ViewModel;
+using DataModel = uFdiDtm.DataContracts.ActionManagement;
 
 namespace Fdi.Ui.View.LayoutViews
 {

@@ -3,8 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Windows;
-using Fdi.Ui.View.Map;
-using Fdi.Ui.View.Tile;
 using Fdi.Ui.ViewModel;
 
 namespace Fdi.Ui.View

@@ -158,6 +158,18 @@ namespace uFDI.Infrastructure.DeviceAccess
         Good_Edited_DominantChanged = 0x01170000,
 
         [EnumMember]   
-        Good_Edited_DominantValueChanged_DependentValueChanged = 0x01180000
+        Good_Edited_DominantValueChanged_DependentValueChanged = 0x01180000,
+
+        /// <summary>
+        /// Client-side codes set by the UI engine, not by the device: an input that passed its checks,
+        /// an input that could not be parsed, an input outside its ranges, and a failed read.
+        /// </summary>
+        Ok = 0x00FF0000,
+
+        ClientParseFailed = 0x80FD0000,
+
+        ClientOutOfRange = 0x80FE0000,
+
+        CommReadFailed = 0x80FF0000
     }
 }

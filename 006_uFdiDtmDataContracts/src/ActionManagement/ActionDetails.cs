@@ -23,6 +23,12 @@ namespace uFdiDtm.DataContracts.ActionManagement {
         
         private string _EditFormatField;
         
+        private string _TimeFormatField;
+        
+        private TimeScaleT _TimeScaleField;
+        
+        private bool _TimeScaleFieldSpecified;
+        
         private bool _DisplayLabelField;
         
         private bool _DisplayValueField;
@@ -107,6 +113,34 @@ namespace uFdiDtm.DataContracts.ActionManagement {
             }
             set {
                 this._EditFormatField = value;
+            }
+        }
+        
+        public string TimeFormat {
+            get {
+                return this._TimeFormatField;
+            }
+            set {
+                this._TimeFormatField = value;
+            }
+        }
+        
+        public TimeScaleT TimeScale {
+            get {
+                return this._TimeScaleField;
+            }
+            set {
+                this._TimeScaleField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TimeScaleSpecified {
+            get {
+                return this._TimeScaleFieldSpecified;
+            }
+            set {
+                this._TimeScaleFieldSpecified = value;
             }
         }
         

@@ -12,12 +12,18 @@ namespace uFdiDtm.DataContracts.ActionManagement {
         
         private bool inlineField;
         
+        private bool alignLeftField;
+        
+        private bool alignRightField;
+        
         private ImageTLink linkField;
         
         private string nodePathField;
         
         public ImageT() {
             this.inlineField = false;
+            this.alignLeftField = false;
+            this.alignRightField = false;
         }
         
         /// <remarks/>
@@ -28,6 +34,28 @@ namespace uFdiDtm.DataContracts.ActionManagement {
             }
             set {
                 this.inlineField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.ComponentModel.DefaultValueAttribute(false)]
+        public bool AlignLeft {
+            get {
+                return this.alignLeftField;
+            }
+            set {
+                this.alignLeftField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.ComponentModel.DefaultValueAttribute(false)]
+        public bool AlignRight {
+            get {
+                return this.alignRightField;
+            }
+            set {
+                this.alignRightField = value;
             }
         }
         

@@ -24,6 +24,24 @@ namespace uFdiDtm.DataContracts.ActionManagement {
         
         /// <remarks/>
         VerticalBar,
+        
+        /// <remarks/>
+        WATERFALL,
+        
+        /// <remarks/>
+        TRENDING,
+        
+        /// <remarks/>
+        ORBIT,
+        
+        /// <remarks/>
+        METER,
+        
+        /// <remarks/>
+        BAR,
+        
+        /// <remarks/>
+        AMPLITUDE,
     }
     
     /// <remarks/>
@@ -117,6 +135,18 @@ namespace uFdiDtm.DataContracts.ActionManagement {
         
         /// <remarks/>
         Transparent,
+        
+        /// <remarks/>
+        GuageLimitLine,
+        
+        /// <remarks/>
+        GuageLimitLine1,
+        
+        /// <remarks/>
+        GuageWarningRange,
+        
+        /// <remarks/>
+        GuageErrorRange,
     }
     
     /// <remarks/>
@@ -193,6 +223,14 @@ namespace uFdiDtm.DataContracts.ActionManagement {
         
         /// <remarks/>
         XX_LARGE,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("SMALL")]
+        Small = SMALL,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("LARGE")]
+        Large = LARGE,
     }
     
     /// <remarks/>

@@ -11,6 +11,14 @@ namespace uFdiDtm.DataContracts.ActionManagement {
         
         private string nameField;
         
+        private AccessT accessField;
+        
+        private bool accessFieldSpecified;
+        
+        private ActionClassT classField;
+        
+        private bool classFieldSpecified;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string Name {
@@ -19,6 +27,50 @@ namespace uFdiDtm.DataContracts.ActionManagement {
             }
             set {
                 this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public AccessT Access {
+            get {
+                return this.accessField;
+            }
+            set {
+                this.accessField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool AccessSpecified {
+            get {
+                return this.accessFieldSpecified;
+            }
+            set {
+                this.accessFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ActionClassT Class {
+            get {
+                return this.classField;
+            }
+            set {
+                this.classField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ClassSpecified {
+            get {
+                return this.classFieldSpecified;
+            }
+            set {
+                this.classFieldSpecified = value;
             }
         }
     }

@@ -13,6 +13,7 @@ namespace uFdiDtm.DataContracts.ActionManagement {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Action", typeof(ActionT))]
+        [System.Xml.Serialization.XmlElementAttribute("MenuReference", typeof(MenuReferenceT))]
         [System.Xml.Serialization.XmlElementAttribute("Plugin", typeof(PluginT))]
         public object Item {
             get {

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Fdi.Ui.Common.Utilities;
-using Fdi.Ui.DataModel;
+using uFdiDtm.DataContracts.ActionManagement;
 using Fdi.Ui.Presentation;using Fdi.Ui.View;
 using uFDI.Infrastructure.DeviceAccess;
-using Frame = uFDI.Infrastructure.Frame;
-using RangeT = Fdi.Ui.DataModel.RangeT;
+using uFDI.Infrastructure.Frame;
+using RangeT = uFdiDtm.DataContracts.ActionManagement.RangeT;
 
 namespace Fdi.Ui.ViewModel.Content
 {
@@ -43,7 +43,7 @@ namespace Fdi.Ui.ViewModel.Content
           : base(uidParameter, deviceContext, parentLayoutViewModel, rendererState, isParameterInputRequest)
         {
             _rendererState = rendererState;
-            _validRangesText = GetLocalizedString(ResourceKey.ValidRangesTextKey);
+            _validRangesText = GetLocalizedString(ResourceKey.RES_VALID_RANGES);
         }
 
         #endregion
@@ -205,7 +205,7 @@ namespace Fdi.Ui.ViewModel.Content
                         return timeSpan.TotalSeconds;
 
                     default:
-                        Trace(Frame.TraceEventTypes.Error, "Unsupported TIME_SCALE type: " + UidParameter.TimeScale, new object[0]);
+                        Trace(TraceEventTypes.Error, "Unsupported TIME_SCALE type: " + UidParameter.TimeScale, new object[0]);
                         return null;
                 }
             }
@@ -248,7 +248,7 @@ namespace Fdi.Ui.ViewModel.Content
                         return FromSeconds(scaledTimeValue);
 
                     default:
-                        Trace(Frame.TraceEventTypes.Error, "unsupported TIME_SCALE type: " + UidParameter.TimeScale, new object[0]);
+                        Trace(TraceEventTypes.Error, "unsupported TIME_SCALE type: " + UidParameter.TimeScale, new object[0]);
                         return null;
                 }
             }
@@ -275,7 +275,7 @@ namespace Fdi.Ui.ViewModel.Content
             }
             catch (Exception ex)
             {
-                Trace(Frame.TraceEventTypes.Warning, "Invalid TIME_VALUE format string received. Choosing default formatstrirng. Message :" + ex.Message, new object[0]);                
+                Trace(TraceEventTypes.Warning, "Invalid TIME_VALUE format string received. Choosing default formatstrirng. Message :" + ex.Message, new object[0]);                
                 //If configured format string is invalid choose default format string.
                 return false;
             }
@@ -458,7 +458,7 @@ namespace Fdi.Ui.ViewModel.Content
             { "%B", "MMMM" },
             { "%c", "" }, //Gets culture-appropriate representation for dates using the 24-hour clock, including month, day, year, hour, minute, and second.(Mon Dec 29 15:06:55 2014)
             { "%d", "dd" },
-            { "%D", "MM/dd/y" },
+            { "%D", "MM/dd/yy" },
             { "%e", "%d" },
             { "%F", "yyyy-MM-dd" },
             { "%g", "yy" },
@@ -466,7 +466,7 @@ namespace Fdi.Ui.ViewModel.Content
             { "%h", "MMM" },
             { "%m", "MM" },
             { "%x", "" }, //Gets culture-appropriate date only representation, including month, day, and year.(27/11/14)
-            { "%y", "%y" },
+            { "%y", "yy" },
             { "%Y", "yyyy" }
         };
     }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Fdi.Ui.Common.Utilities;
-using Fdi.Ui.DataModel;
+using uFdiDtm.DataContracts.ActionManagement;
 using Fdi.Ui.Presentation;
 using uFDI.Infrastructure.DeviceAccess;
 using uFDI.Infrastructure.Frame;
@@ -184,7 +184,7 @@ namespace Fdi.Ui.ViewModel.Content
                         if (serverValue != null)
                         {
                             //Value received from server is not null but also not of type DateTime??
-                            Trace(Frame.TraceEventTypes.Warning, "Expected value of type DateTime. Recieved value of type " + serverValue.GetType().FullName, new object[0]);
+                            Trace(TraceEventTypes.Warning, "Expected value of type DateTime. Recieved value of type " + serverValue.GetType().FullName, new object[0]);
                         }
                     }
                 }
@@ -192,7 +192,7 @@ namespace Fdi.Ui.ViewModel.Content
             catch (Exception ex)
             {
                 DisplayValue = string.Empty;
-                Trace(Frame.TraceEventTypes.Warning, "Failed to format datetime to string. Message: " + ex.Message, new object[0]);
+                Trace(TraceEventTypes.Warning, "Failed to format datetime to string. Message: " + ex.Message, new object[0]);
             }
 		}
 
@@ -276,7 +276,7 @@ namespace Fdi.Ui.ViewModel.Content
 			}
 			catch (Exception ex)
 			{
-				Trace(Frame.TraceEventTypes.Warning, "Failed to process datetime input. Exception:" + ex.Message, new object[0]);
+				Trace(TraceEventTypes.Warning, "Failed to process datetime input. Exception:" + ex.Message, new object[0]);
 				isOutOfRange = false;
 				isTypeMismatch = true;
 				return null;
@@ -287,7 +287,7 @@ namespace Fdi.Ui.ViewModel.Content
 		
 
         /// <summary>
-        /// Time types with no case here, including TimeValueDate, always fail validation.
+        /// Time types with no case here always fail validation.
         /// </summary>
         private bool IsDateTimeValid(DateTime dateTime)
         {
@@ -308,8 +308,10 @@ namespace Fdi.Ui.ViewModel.Content
                     }
                     
                 case UiTemplateType.TimeValue:
+                case UiTemplateType.TimeValueDate:
                     {
-                        return dateTime >= EddTimeValue8Min;
+                        // A scaled TIME_VALUE is a duration counted from tick zero, not a point in time.
+                        return (UiTemplateType == UiTemplateType.TimeValue && UidParameter.TimeScaleSpecified) || dateTime >= EddTimeValue8Min;
                     }                    
 				default:
 					break;
@@ -499,7 +501,7 @@ namespace Fdi.Ui.ViewModel.Content
 			}
 			catch (Exception ex)
 			{
-				Trace(Frame.TraceEventTypes.Warning, "Invalid datetime format string.Message :" + ex.Message, new object[0]);
+				Trace(TraceEventTypes.Warning, "Invalid datetime format string.Message :" + ex.Message, new object[0]);
 			}
 		}
 
@@ -560,15 +562,15 @@ namespace Fdi.Ui.ViewModel.Content
 			int newHour;
 			if ((dateTimeParts & DateTimePart.Hour) == DateTimePart.Hour)
 			{
-				// Without an AM/PM designator, a 12-hour entry keeps the afternoon side of the
-				// server value: server 15:00, input 3 gives 15.
+				// Without an AM/PM designator, a 12-hour entry keeps the morning or afternoon side
+				// of the server value: server 15:00, input 3 gives 15; server 09:00, input 12 gives 0.
 				if (is12HrDisplay && !hasAMPMDesignator)
 				{
-					int hourModified = modifiedDateTime.Value.Hour == 0 ? 12 : modifiedDateTime.Value.Hour;
+					int hourModified = modifiedDateTime.Value.Hour % 12;
 					int hourServer = serverDateTime.Value.Hour;
 
 					int convertedHour;
-					if (hourModified >= 12 || hourServer < 12)
+					if (hourServer < 12)
 					{
 						convertedHour = hourModified;
 					}

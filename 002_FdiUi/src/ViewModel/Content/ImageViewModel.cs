@@ -14,7 +14,7 @@ namespace Fdi.Ui.ViewModel.Content
     using System.Windows.Threading;
 
     using Fdi.Ui.Common;
-    using Fdi.Ui.DataModel;
+    using uFdiDtm.DataContracts.ActionManagement;
     using Fdi.Ui.Presentation;
     using Fdi.Ui.View;
     using Fdi.Ui.ViewModel.Layout;
@@ -547,9 +547,9 @@ namespace Fdi.Ui.ViewModel.Content
                 return;
             }
 
-            if (dataUpdateEventArgs.Value.DataType != DataType.ByteString)
+            if (dataUpdateEventArgs.Value.DataType != DataType.Binary)
             {
-                this.Trace(TraceEventTypes.Warning, "Invalid value received for Image. Expected: {0}, Actual:{1}.", DataType.ByteString, dataUpdateEventArgs.Value.DataType);
+                this.Trace(TraceEventTypes.Warning, "Invalid value received for Image. Expected: {0}, Actual:{1}.", DataType.Binary, dataUpdateEventArgs.Value.DataType);
                 return;
             }
 
@@ -943,7 +943,7 @@ namespace Fdi.Ui.ViewModel.Content
                 if (this._rendererState.Context == Context.Operator)
                 {
                     var parentViewModel = parentLayoutViewModel;
-                    if ((parentViewModel != null && parentViewModel.Access == DataModel.AccessT.Operator)
+                    if ((parentViewModel != null && parentViewModel.Access == AccessT.Operator)
                         || (action.AccessSpecified && action.Access == AccessT.Operator))
                     {
                         return ImageLinkType.None;

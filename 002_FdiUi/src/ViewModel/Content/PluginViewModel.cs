@@ -6,7 +6,7 @@ namespace Fdi.Ui.ViewModel.Content
     using System.Windows.Media;
 
     using Fdi.Ui.Common;
-    using Fdi.Ui.DataModel;
+    using uFdiDtm.DataContracts.ActionManagement;
     using Fdi.Ui.Presentation;
     using Fdi.Ui.View;
     using Fdi.Ui.ViewModel.Layout;
@@ -80,7 +80,7 @@ namespace Fdi.Ui.ViewModel.Content
 
             // The icon comes from the localized resources. The same shared icon is used for every
             // plugin and does not come from the plugin itself.
-            this.pluginIcon = this.LocalizedResources[ResourceKey.PluginIconKey] as ImageSource;
+            this.pluginIcon = this.LocalizedResources[Fdi.Ui.ResourceKey.PluginImage] as ImageSource;
             // This field is assigned last, after the command is built. Nothing in the constructor
             // reads it before this point.
             this._rendererState = rendererState;

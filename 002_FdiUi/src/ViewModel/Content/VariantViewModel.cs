@@ -1,6 +1,6 @@
 namespace Fdi.Ui.ViewModel.Content
 {
-    using Fdi.Ui.DataModel;
+    using uFdiDtm.DataContracts.ActionManagement;
     using Fdi.Ui.Presentation;
 
     /// <summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
-using Fdi.Ui.DataModel;
+using uFdiDtm.DataContracts.ActionManagement;
 
 namespace Fdi.Ui.ViewModel.PendingAction
 {

@@ -15,5 +15,8 @@ namespace uFDI.Infrastructure.Dtm.Ui
 
         [EnumMember]   
         Offline = 1,
+
+        [EnumMember]   
+        Operator = 2,
     }
 }

@@ -1,0 +1,8 @@
+namespace Fdi.Ui.View.Controls
+{
+    public enum BreakType
+    {
+        RowBreak,
+        ColumnBreak
+    }
+}

@@ -1,0 +1,10 @@
+namespace Fdi.Ui.Presentation
+{
+    /// <summary>
+    /// Why an action (EDD method) runs.
+    /// </summary>
+    public enum ActionType
+    {
+        UserAction
+    }
+}

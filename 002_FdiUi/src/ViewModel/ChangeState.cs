@@ -1,0 +1,11 @@
+namespace Fdi.Ui.ViewModel
+{
+    /// <summary>
+    /// What changed in a chart parameter: its value or its style.
+    /// </summary>
+    public enum ChangeState
+    {
+        Value,
+        Style
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using uFdiDtm.DataContracts.ActionManagement;
+
+namespace Fdi.Ui.ViewModel
+{
+    /// <summary>
+    /// A chart: ChartUpdated when its sources change, ChartRefreshed (on any thread) when their values change.
+    /// </summary>
+    public interface IChartViewModel : IViewModelBase, IDisposable
+    {
+        ChartTypeT Type { get; }
+
+        CultureInfo CurrentCulture { get; }
+
+        SizeT Height { get; }
+
+        IEnumerable<IChartSourceViewModel> Sources { get; }
+
+        event EventHandler ChartUpdated;
+
+        event EventHandler ChartRefreshed;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Fdi.Ui.ViewModel
+{
+    /// <summary>
+    /// A table layout.
+    /// </summary>
+    public interface ITableViewModel : IMenuLayoutViewModel
+    {
+    }
+}

@@ -1,0 +1,22 @@
+namespace uFdiDtm.DataContracts.ActionManagement {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://fdi.org/2010/client")]
+    public enum MenuStyleT {
+        
+        /// <remarks/>
+        Window,
+        
+        /// <remarks/>
+        Dialog,
+        
+        /// <remarks/>
+        EditDisplay,
+        
+        /// <remarks/>
+        list,
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using Fdi.Ui.ViewModel.Content;
+using Fdi.Ui.ViewModel.PendingAction;
+using uFdiDtm.DataContracts.ActionManagement;
+using Xunit;
+
+namespace Tests.Ui
+{
+    public class InputRequestTests
+    {
+        private static InputRequestT Request(string initial, params ulong[] values) => new InputRequestT
+        {
+            InputValue = new InputValueT
+            {
+                Type = new InputValueTypeT { Item = new EnumerationItemListT { EnumerationItem = Array.ConvertAll(values, v => new EnumerationItemT { Value = v }) } },
+                InitialValue = new VariantT { Item = initial, ItemElementName = FdiVariantType.UnsignedInteger }
+            }
+        };
+
+        [Fact]
+        public void EnumerationRequestSelectsTheInitialItemAndAnswersTheChoice()
+        {
+            var viewModel = new EnumInputRequestViewModel(null, Request("5", 1, 5));
+            Assert.Equal(5UL, viewModel.Value.Value);
+            viewModel.Value = viewModel.EnumList is EnumerationItemT[] items ? items[0] : null;
+            var answer = viewModel.GetInputValue();
+            Assert.Equal("1", answer.Item);
+            Assert.Equal(FdiVariantType.UnsignedInteger, answer.ItemElementName);
+        }
+
+        [Fact]
+        public void EnumerationRequestNeedsItemsAndAKnownInitialValue()
+        {
+            Assert.Throws<InvalidOperationException>(() => new EnumInputRequestViewModel(null, Request("5")));
+            Assert.Throws<InvalidOperationException>(() => new EnumInputRequestViewModel(null, Request("7", 1, 5)));
+        }
+
+        [Fact]
+        public void VariantGivesItsValue()
+        {
+            var state = new RendererState();
+            Assert.Equal(3.5, new VariantViewModel(new VariantT { Item = 3.5, ItemElementName = FdiVariantType.Double }, state).ItemValue);
+            Assert.Null(new VariantViewModel(null, state).ItemValue);
+        }
+    }
+}
