@@ -6,7 +6,7 @@ using Fdi.Ui.Common.Utilities;
 using uFdiDtm.DataContracts.ActionManagement;
 using Fdi.Ui.Presentation;using Fdi.Ui.View;
 using uFDI.Infrastructure.DeviceAccess;
-using uFDI.Infrastructure.Frame;
+using Frame = uFDI.Infrastructure.Frame;
 using RangeT = uFdiDtm.DataContracts.ActionManagement.RangeT;
 
 namespace Fdi.Ui.ViewModel.Content
@@ -205,7 +205,7 @@ namespace Fdi.Ui.ViewModel.Content
                         return timeSpan.TotalSeconds;
 
                     default:
-                        Trace(TraceEventTypes.Error, "Unsupported TIME_SCALE type: " + UidParameter.TimeScale, new object[0]);
+                        Trace(Frame.TraceEventTypes.Error, "Unsupported TIME_SCALE type: " + UidParameter.TimeScale, new object[0]);
                         return null;
                 }
             }
@@ -248,7 +248,7 @@ namespace Fdi.Ui.ViewModel.Content
                         return FromSeconds(scaledTimeValue);
 
                     default:
-                        Trace(TraceEventTypes.Error, "unsupported TIME_SCALE type: " + UidParameter.TimeScale, new object[0]);
+                        Trace(Frame.TraceEventTypes.Error, "unsupported TIME_SCALE type: " + UidParameter.TimeScale, new object[0]);
                         return null;
                 }
             }
@@ -275,7 +275,7 @@ namespace Fdi.Ui.ViewModel.Content
             }
             catch (Exception ex)
             {
-                Trace(TraceEventTypes.Warning, "Invalid TIME_VALUE format string received. Choosing default formatstrirng. Message :" + ex.Message, new object[0]);                
+                Trace(Frame.TraceEventTypes.Warning, "Invalid TIME_VALUE format string received. Choosing default formatstrirng. Message :" + ex.Message, new object[0]);                
                 //If configured format string is invalid choose default format string.
                 return false;
             }

@@ -184,7 +184,7 @@ namespace Fdi.Ui.ViewModel.Content
                         if (serverValue != null)
                         {
                             //Value received from server is not null but also not of type DateTime??
-                            Trace(TraceEventTypes.Warning, "Expected value of type DateTime. Recieved value of type " + serverValue.GetType().FullName, new object[0]);
+                            Trace(Frame.TraceEventTypes.Warning, "Expected value of type DateTime. Recieved value of type " + serverValue.GetType().FullName, new object[0]);
                         }
                     }
                 }
@@ -192,7 +192,7 @@ namespace Fdi.Ui.ViewModel.Content
             catch (Exception ex)
             {
                 DisplayValue = string.Empty;
-                Trace(TraceEventTypes.Warning, "Failed to format datetime to string. Message: " + ex.Message, new object[0]);
+                Trace(Frame.TraceEventTypes.Warning, "Failed to format datetime to string. Message: " + ex.Message, new object[0]);
             }
 		}
 
@@ -276,7 +276,7 @@ namespace Fdi.Ui.ViewModel.Content
 			}
 			catch (Exception ex)
 			{
-				Trace(TraceEventTypes.Warning, "Failed to process datetime input. Exception:" + ex.Message, new object[0]);
+				Trace(Frame.TraceEventTypes.Warning, "Failed to process datetime input. Exception:" + ex.Message, new object[0]);
 				isOutOfRange = false;
 				isTypeMismatch = true;
 				return null;
@@ -501,7 +501,7 @@ namespace Fdi.Ui.ViewModel.Content
 			}
 			catch (Exception ex)
 			{
-				Trace(TraceEventTypes.Warning, "Invalid datetime format string.Message :" + ex.Message, new object[0]);
+				Trace(Frame.TraceEventTypes.Warning, "Invalid datetime format string.Message :" + ex.Message, new object[0]);
 			}
 		}
 
