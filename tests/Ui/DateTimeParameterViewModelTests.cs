@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using Fdi.Ui;
 using Fdi.Ui.Presentation;
 using Fdi.Ui.ViewModel;
 using Fdi.Ui.ViewModel.Content;
@@ -14,8 +15,15 @@ namespace Tests.Ui
     public class DateTimeParameterViewModelTests
     {
         private const string Node = "/device/date";
-        private readonly RendererState state = new RendererState();
         private readonly DeviceModelStandIn device = new DeviceModelStandIn();
+        private readonly UidRenderer state;
+
+        public DateTimeParameterViewModelTests()
+        {
+            state = RendererTests.NewRenderer(device);
+            state.LocalizedResources[ResourceKey.RES_VALID_RANGES] = "Valid ranges: {0}";
+            state.LocalizedResources[ResourceKey.RES_FDISTATUSCODE_BAD_OUTOFRANGE] = "Out of range";
+        }
 
         private DateTimeParameterViewModel Create(DateTimeDataT template, string timeFormat, DateTime value, TimeScaleT? scale = null, RangeListT ranges = null)
         {
@@ -27,7 +35,7 @@ namespace Tests.Ui
                 parameter.TimeScaleSpecified = true;
             }
             var viewModel = new DateTimeParameterViewModel(parameter, new DeviceContext(device, null), null, state, false);
-            state.Pump();
+            RendererTests.Pump(state.Dispatcher);
             return viewModel;
         }
 
@@ -48,7 +56,7 @@ namespace Tests.Ui
 
             Exception result = new Exception("not completed");
             viewModel.CompleteModification(value, ex => result = ex);
-            state.Pump();
+            RendererTests.Pump(state.Dispatcher);
             Assert.Null(result);
             Assert.Equal(new DateTime(2010, 2, 4, 7, 8, 9), device[Node].Value);
             Assert.Equal(ModificationState.None, viewModel.ModificationState);
@@ -62,7 +70,7 @@ namespace Tests.Ui
             device.ReadOnlyNodes.Add(Node);
             Exception result = null;
             viewModel.CompleteModification(new DateTime(2011, 1, 1), ex => result = ex);
-            state.Pump();
+            RendererTests.Pump(state.Dispatcher);
             Assert.NotNull(result);
             Assert.Equal(ModificationState.ModificationFailed, viewModel.ModificationState);
             Assert.Equal(StatusCode.Bad_NotWritable, viewModel.StatusCode);

@@ -38,7 +38,7 @@ namespace Tests.Ui
         [Fact]
         public void VariantGivesItsValue()
         {
-            var state = new RendererState();
+            var state = RendererTests.NewRenderer(null);
             Assert.Equal(3.5, new VariantViewModel(new VariantT { Item = 3.5, ItemElementName = FdiVariantType.Double }, state).ItemValue);
             Assert.Null(new VariantViewModel(null, state).ItemValue);
         }

@@ -48,9 +48,18 @@ namespace Fdi.Ui.View.Controls
 			var text = Text;
 			if (parameter == null || parameter.IsReadOnly || parameter.IsUpdatingServerValue || text == _textAtFocus) return;
 			_textAtFocus = text;
+			object value = text;
+			var dateTime = parameter as IDateTimeOrTimestampParameterViewModelBase;
+			if (dateTime != null)
+			{
+				// Date and time texts are parsed with the parameter's edit format; a rejected one only shows its status.
+				dateTime.UpdateChangeStateAndStatusInfoAfterModification(text);
+				value = dateTime.ParseValue(text, out bool isTypeMismatch, out bool isOutOfRange);
+				if (isTypeMismatch || isOutOfRange) return;
+			}
 			parameter.PrepareModification(ex =>
 			{
-				if (ex == null) parameter.CompleteModification(text, done => { });
+				if (ex == null) parameter.CompleteModification(value, done => { });
 			});
 		}
 	}

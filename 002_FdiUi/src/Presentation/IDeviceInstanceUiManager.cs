@@ -1,3 +1,5 @@
+using uFdiDtm.DataContracts.ActionManagement;
+
 namespace Fdi.Ui.Presentation
 {
     /// <summary>
@@ -6,5 +8,17 @@ namespace Fdi.Ui.Presentation
     public interface IDeviceInstanceUiManager
     {
         IUipManager UipManager { get; }
+
+        /// <summary>
+        /// Raised by the host while an action it runs asks the user something: BuiltinArgs.Request is
+        /// the XML of a UidLayoutInformation whose item is the ActionRequestT.
+        /// </summary>
+        event HandleActionRequest ActionRequest;
+
+        /// <summary>
+        /// The UI's answer to the request: response.Uid is the XML of a UidLayoutInformation whose item
+        /// is the ActionResponseT; an answer the user aborted has no Uid and a BuiltInDialogAbortedError.
+        /// </summary>
+        void SendActionResponse(BuiltinArgs request, ActionResponseInfo response);
     }
 }

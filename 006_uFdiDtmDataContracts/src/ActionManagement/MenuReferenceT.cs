@@ -13,6 +13,23 @@ namespace uFdiDtm.DataContracts.ActionManagement {
         
         private bool styleFieldSpecified;
         
+        private object itemField;
+        
+        /// <summary>
+        /// The referenced menu, given inline.
+        /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute("Dialog", typeof(DialogT))]
+        [System.Xml.Serialization.XmlElementAttribute("Menu", typeof(MenuT))]
+        [System.Xml.Serialization.XmlElementAttribute("Window", typeof(WindowT))]
+        public object Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public MenuStyleT Style {

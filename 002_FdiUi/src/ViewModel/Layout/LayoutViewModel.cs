@@ -1,0 +1,17 @@
+using Fdi.Ui.Presentation;
+using uFdiDtm.DataContracts.ActionManagement;
+
+namespace Fdi.Ui.ViewModel.Layout
+{
+    /// <summary>
+    /// A window, dialog, group or no-style layout; its items are built at once.
+    /// </summary>
+    internal class LayoutViewModel : MenuLayoutViewModelBase, IMenuLayoutViewModel
+    {
+        internal LayoutViewModel(IUidRendererState rendererState, DeviceContext deviceContext, UidLayoutContext layoutContext, MenuLayoutViewModelBase parent, LayoutT layout)
+            : base(rendererState, layoutContext, parent)
+        {
+            UpdateLayout(layout, deviceContext, rendererState);
+        }
+    }
+}

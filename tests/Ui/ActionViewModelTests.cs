@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Xml.Serialization;
+using Fdi.Ui;
+using Fdi.Ui.Presentation;
+using Fdi.Ui.ViewModel.Content;
+using Fdi.Ui.ViewModel.PendingAction;
+using Stubs;
+using uFdiDtm.DataContracts.ActionManagement;
+using Xunit;
+
+namespace Tests.Ui
+{
+    public class ActionViewModelTests
+    {
+        private sealed class UiManager : IDeviceInstanceUiManager
+        {
+            public IUipManager UipManager => null;
+            public event HandleActionRequest ActionRequest;
+            public ActionResponseInfo Response;
+            public void SendActionResponse(BuiltinArgs request, ActionResponseInfo response) => Response = response;
+            public void Raise(string request) => ActionRequest?.Invoke(this, new BuiltinArgs(Guid.NewGuid(), Guid.NewGuid(), request));
+        }
+
+        private static readonly XmlSerializer Uid = new XmlSerializer(typeof(UidLayoutInformation));
+        private readonly RendererState state = new RendererState();
+        private readonly UiManager uiManager = new UiManager();
+        private Func<bool, object> completed;
+
+        private ActionViewModel Start()
+        {
+            state.DeviceInstanceUiManager = uiManager;
+            var context = new DeviceContext(new DeviceModelStandIn(), (label, help, actions, type, done) => completed = done);
+            var viewModel = new ActionViewModel(state, context, null, new ActionT { Name = "/m", Label = "Reset" });
+            viewModel.Execute();
+            Assert.False(state.IsUiEnabled);
+            var request = new StringWriter();
+            Uid.Serialize(request, new UidLayoutInformation { Item = new ActionRequestT { Item = new InputRequestT
+            {
+                Prompt = "Mode?",
+                InputValue = new InputValueT
+                {
+                    Type = new InputValueTypeT { Item = new EnumerationItemListT { EnumerationItem = new[] { new EnumerationItemT { Value = 1, Label = "A" }, new EnumerationItemT { Value = 2, Label = "B" } } } },
+                    InitialValue = new VariantT { Item = "1", ItemElementName = FdiVariantType.UnsignedInteger }
+                }
+            } } });
+            uiManager.Raise(request.ToString());
+            state.Pump();
+            return viewModel;
+        }
+
+        [Fact]
+        public void EnumerationInputRequestOfARunningActionIsAnswered()
+        {
+            var viewModel = Start();
+            var pending = Assert.IsType<PendingActionViewModel>(viewModel.PendingAction);
+            Assert.Equal("Mode?", pending.Help);
+            var input = Assert.IsType<EnumInputRequestViewModel>(pending.InputRequest);
+            input.Value = ((EnumerationItemT[])input.EnumList)[1];
+            pending.OkCommand.Execute(null);
+
+            Assert.Null(viewModel.PendingAction);
+            var response = (ActionResponseT)((UidLayoutInformation)Uid.Deserialize(new StringReader(uiManager.Response.Uid))).Item;
+            Assert.Equal(ActionResponseType.InputResponse, response.ItemElementName);
+            Assert.Equal("2", ((InputResponseT)response.Item).InputValue.Item);
+
+            completed(true);
+            Assert.True(state.IsUiEnabled);
+            uiManager.Raise("not read once the action is done");
+            state.Pump();
+        }
+
+        [Fact]
+        public void AbortedRequestReportsABuiltInDialogError()
+        {
+            var pending = (PendingActionViewModel)Start().PendingAction;
+            pending.AbortCommand.Execute(null);
+            Assert.Null(uiManager.Response.Uid);
+            Assert.Equal(BuiltInDialogAbortedError.UiEngineErrorCode.AbortingPendingAction, uiManager.Response.BuiltInDialogAbortedError.UiEngineCode);
+        }
+    }
+}
