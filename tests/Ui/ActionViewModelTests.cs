@@ -23,13 +23,17 @@ namespace Tests.Ui
         }
 
         private static readonly XmlSerializer Uid = new XmlSerializer(typeof(UidLayoutInformation));
-        private readonly RendererState state = new RendererState();
         private readonly UiManager uiManager = new UiManager();
+        private readonly UidRenderer state;
         private Func<bool, object> completed;
+
+        public ActionViewModelTests()
+        {
+            state = RendererTests.NewRenderer(new DeviceModelStandIn(), uiManager);
+        }
 
         private ActionViewModel Start()
         {
-            state.DeviceInstanceUiManager = uiManager;
             var context = new DeviceContext(new DeviceModelStandIn(), (label, help, actions, type, done) => completed = done);
             var viewModel = new ActionViewModel(state, context, null, new ActionT { Name = "/m", Label = "Reset" });
             viewModel.Execute();
@@ -45,7 +49,7 @@ namespace Tests.Ui
                 }
             } } });
             uiManager.Raise(request.ToString());
-            state.Pump();
+            RendererTests.Pump(state.Dispatcher);
             return viewModel;
         }
 
@@ -67,7 +71,7 @@ namespace Tests.Ui
             completed(true);
             Assert.True(state.IsUiEnabled);
             uiManager.Raise("not read once the action is done");
-            state.Pump();
+            RendererTests.Pump(state.Dispatcher);
         }
 
         [Fact]

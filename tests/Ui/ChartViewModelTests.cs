@@ -12,11 +12,11 @@ namespace Tests.Ui
         [Fact]
         public void ChartValueFollowsTheDeviceAndReportsEachNewValue()
         {
-            var state = new RendererState();
             var device = new DeviceModelStandIn { ["/pv"] = new FloatValue(1.5f) };
+            var state = RendererTests.NewRenderer(device);
             var refreshed = 0;
             var parameter = new ChartParameterViewModel(state, new DeviceContext(device, null), "/pv", () => refreshed++);
-            state.Pump();
+            RendererTests.Pump(state.Dispatcher);
             Assert.Equal(1.5, parameter.Value);
 
             device["/pv"] = new FloatValue(2.5f);

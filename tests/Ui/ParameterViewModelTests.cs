@@ -12,15 +12,20 @@ namespace Tests.Ui
 {
     public class ParameterViewModelTests
     {
-        private readonly RendererState state = new RendererState();
         private readonly DeviceModelStandIn device = new DeviceModelStandIn();
+        private readonly UidRenderer state;
+
+        public ParameterViewModelTests()
+        {
+            state = RendererTests.NewRenderer(device);
+        }
 
         private T Create<T>(string node, DataValue value, object template, string displayFormat = null, RangeListT ranges = null) where T : ParameterViewModelBase
         {
             device[node] = value;
             var parameter = new ParameterT { NodePath = node, UITemplate = new UiTemplateT { Item = template }, DisplayFormat = displayFormat, RangeList = ranges };
             var viewModel = Assert.IsType<T>(ParameterViewModelFactory.Create(parameter, new DeviceContext(device, null), null, state));
-            state.Pump();
+            RendererTests.Pump(state.Dispatcher);
             return viewModel;
         }
 
@@ -30,13 +35,13 @@ namespace Tests.Ui
             var viewModel = Create<NumericParameterViewModel>("/p", new DoubleValue(1.24), NumericDataT.Double, "%.1f");
             Assert.Equal("1.2", viewModel.DisplayValue);
             device["/p"] = new DoubleValue(3);
-            state.Pump();
+            RendererTests.Pump(state.Dispatcher);
             Assert.Equal("3.0", viewModel.DisplayValue);
 
             Exception result = new Exception("not completed");
             IParameterViewModelBase edited = viewModel;
             edited.PrepareModification(ex => edited.CompleteModification("12.5", done => result = done));
-            state.Pump();
+            RendererTests.Pump(state.Dispatcher);
             Assert.Null(result);
             Assert.Equal(12.5, device["/p"].Value);
             Assert.Equal("12.5", viewModel.DisplayValue);
@@ -52,7 +57,7 @@ namespace Tests.Ui
             Assert.NotNull(result);
             Assert.Equal(StatusCode.ClientParseFailed, ((NumericParameterViewModel)viewModel).StatusCode);
             viewModel.CompleteModification("11", ex => result = ex);
-            state.Pump();
+            RendererTests.Pump(state.Dispatcher);
             Assert.Equal(StatusCode.ClientOutOfRange, ((NumericParameterViewModel)viewModel).StatusCode);
             Assert.Equal(ModificationState.ModificationFailed, viewModel.ModificationState);
             Assert.Equal(1.0, device["/p"].Value);
@@ -66,7 +71,7 @@ namespace Tests.Ui
             Assert.Equal("Off", viewModel.SelectedEnumeration.Label);
 
             viewModel.PrepareModification(ex => viewModel.CompleteModification(items.EnumerationItem[0].Value, done => { }));
-            state.Pump();
+            RendererTests.Pump(state.Dispatcher);
             Assert.Equal(1UL, device["/e"].Value);
             Assert.Equal("On", viewModel.SelectedEnumeration.Label);
         }

@@ -27,8 +27,8 @@ namespace Tests.Ui
   </LayoutItems></Menu>
 </UidLayoutInformation>";
 
-        internal static UidRenderer NewRenderer(DeviceModelStandIn device) =>
-            new UidRenderer(new UidSettings(false, new UidLayoutSettings(), false), null, device, null, null,
+        internal static UidRenderer NewRenderer(DeviceModelStandIn device, IDeviceInstanceUiManager deviceInstanceUiManager = null) =>
+            new UidRenderer(new UidSettings(false, new UidLayoutSettings(), false), null, device, deviceInstanceUiManager, null,
                 CultureInfo.InvariantCulture, new RegionInfo("US"), Context.Online, TraceEventTypes.None);
 
         /// <summary>
