@@ -110,6 +110,20 @@ namespace Tests.DeviceUi
         }
 
         [Fact]
+        public void SubscribersGetThePendingWriteAndTheDeviceValueBackOnRevert()
+        {
+            var context = new EditContext(device, host);
+            var seen = new List<int>();
+            var subscription = context.EndCreateSubscription(context.BeginCreateSubscription(0, (id, values) => seen.Add(((IntValue)values[0].Value).Value), null, null));
+            context.EndSubscribe(context.BeginSubscribe(subscription, new uDTMList<MonitoredItemSpecifier>(new MonitoredItemSpecifier(new NodeSpecifier("PV", true), AttributeType.Value, 3, 0)), false, null, null));
+
+            Write(context, 7);
+            context.EndRevert(context.BeginRevert(null, null));
+
+            Assert.Equal(new[] { 1, 7, 1 }, seen);
+        }
+
+        [Fact]
         public void PackageInfoIsReadFromDataContractXmlAndBadXmlGivesNull()
         {
             var info = new PackageInfo { CatalogItem = new CatalogItem { PackageId = "P1", ManufacturerName = "M", Version = "1.0" }, InstanceInfo = new PackageInstanceInfo { LicenseType = LicenseType.Bulk } };

@@ -12,13 +12,17 @@ namespace uFdiDtm.DeviceUI.Model
     /// <summary>
     /// The device model the device UI works on. Writes are kept pending (reads return them) until
     /// BeginCommit writes them to the wrapped device model or BeginRevert drops them. Browse and
-    /// subscriptions go to the wrapped device model as they are.
+    /// subscriptions go to the wrapped device model; subscribers also get pending values, and the
+    /// device's values back when those are dropped.
     /// </summary>
     public class EditContext : IDeviceModel
     {
         private readonly IDeviceModel _DeviceModel;
         // A later write to the same node replaces the pending one.
         private readonly List<WriteSpecifier> _PendingWrites = new List<WriteSpecifier>();
+        // The subscriptions' callbacks and their Value monitored items (subscription, node path, client handle).
+        private readonly Dictionary<SubscriptionId, DataChangeCallback> _Subscriptions = new Dictionary<SubscriptionId, DataChangeCallback>();
+        private readonly Dictionary<MonitoredItemId, Tuple<SubscriptionId, string, uint>> _MonitoredItems = new Dictionary<MonitoredItemId, Tuple<SubscriptionId, string, uint>>();
 
         public EditContext(IDeviceModel deviceModel, DeviceUiHostViewModelBase deviceUiHostViewModel)
         {
@@ -86,14 +90,32 @@ namespace uFdiDtm.DeviceUI.Model
         }
 
         /// <summary>
-        /// Drops the pending values; completes at once.
+        /// Drops the pending values, then reads the dropped nodes from the device model for their
+        /// subscribers; EndRevert throws what the read threw.
         /// </summary>
         public IAsyncResult BeginRevert(AsyncCallback callback, object asyncState)
         {
-            lock (_PendingWrites) { _PendingWrites.Clear(); }
+            uDTMList<ReadSpecifier> dropped;
+            lock (_PendingWrites)
+            {
+                dropped = new uDTMList<ReadSpecifier>(_PendingWrites.Select(w => new ReadSpecifier(w.Node, AttributeType.Value)).ToArray());
+                _PendingWrites.Clear();
+            }
             OnChanged();
             var operation = new Operation(asyncState);
-            operation.Complete(callback);
+            operation.Inner = _DeviceModel.BeginRead(dropped, false, 0, (asyncResult) =>
+            {
+                try
+                {
+                    uDTMList<ReadResult> results = _DeviceModel.EndRead(asyncResult);
+                    for (int i = 0; i < dropped.Count; i++) { Notify(dropped[i].Node.NodePath, results[i].Value, results[i].StatusCode); }
+                }
+                catch (Exception ex)
+                {
+                    operation.Error = ex;
+                }
+                operation.Complete(callback);
+            }, null);
             return operation;
         }
 
@@ -119,6 +141,7 @@ namespace uFdiDtm.DeviceUI.Model
                 }
             }
             OnChanged();
+            foreach (WriteSpecifier write in variablesToWrite) { Notify(write.Node.NodePath, write.Value, StatusCode.Good); }
             var operation = new Operation(asyncState) { Result = results };
             operation.Complete(callback);
             return operation;
@@ -178,13 +201,44 @@ namespace uFdiDtm.DeviceUI.Model
         public void CancelBrowse(IAsyncResult asyncResult) => _DeviceModel.CancelBrowse(asyncResult);
         public uDTMList<BrowseResult> EndBrowse(IAsyncResult asyncResult) => _DeviceModel.EndBrowse(asyncResult);
 
-        public IAsyncResult BeginCreateSubscription(uint requestedUpdateRate, DataChangeCallback dataChangeCallback, AsyncCallback callback, object asyncState) => _DeviceModel.BeginCreateSubscription(requestedUpdateRate, dataChangeCallback, callback, asyncState);
-        public SubscriptionId EndCreateSubscription(IAsyncResult asyncResult) => _DeviceModel.EndCreateSubscription(asyncResult);
-        public IAsyncResult BeginSubscribe(SubscriptionId subscriptionId, uDTMList<MonitoredItemSpecifier> monitoredItemsToAdd, bool returnInnerErrorInfo, AsyncCallback callback, object asyncState) => _DeviceModel.BeginSubscribe(subscriptionId, monitoredItemsToAdd, returnInnerErrorInfo, callback, asyncState);
-        public uDTMList<SubscribeResult> EndSubscribe(IAsyncResult asyncResult) => _DeviceModel.EndSubscribe(asyncResult);
-        public IAsyncResult BeginUnsubscribe(SubscriptionId subscriptionId, uDTMList<MonitoredItemId> monitoredItemIds, AsyncCallback callback, object asyncState) => _DeviceModel.BeginUnsubscribe(subscriptionId, monitoredItemIds, callback, asyncState);
+        public IAsyncResult BeginCreateSubscription(uint requestedUpdateRate, DataChangeCallback dataChangeCallback, AsyncCallback callback, object asyncState) =>
+            Forward(asyncState, callback, (inner) => _DeviceModel.BeginCreateSubscription(requestedUpdateRate, dataChangeCallback, inner, null), (asyncResult) =>
+            {
+                SubscriptionId subscriptionId = _DeviceModel.EndCreateSubscription(asyncResult);
+                lock (_Subscriptions) { _Subscriptions[subscriptionId] = dataChangeCallback; }
+                return subscriptionId;
+            });
+        public SubscriptionId EndCreateSubscription(IAsyncResult asyncResult) => (SubscriptionId)Operation.End(asyncResult);
+        public IAsyncResult BeginSubscribe(SubscriptionId subscriptionId, uDTMList<MonitoredItemSpecifier> monitoredItemsToAdd, bool returnInnerErrorInfo, AsyncCallback callback, object asyncState) =>
+            Forward(asyncState, callback, (inner) => _DeviceModel.BeginSubscribe(subscriptionId, monitoredItemsToAdd, returnInnerErrorInfo, inner, null), (asyncResult) =>
+            {
+                uDTMList<SubscribeResult> results = _DeviceModel.EndSubscribe(asyncResult);
+                lock (_Subscriptions)
+                {
+                    for (int i = 0; i < results.Count; i++)
+                    {
+                        MonitoredItemSpecifier item = monitoredItemsToAdd[i];
+                        if (results[i].ResultCode == StatusCode.Good && item.Attribute == AttributeType.Value) { _MonitoredItems[results[i].MonitoredItemId] = Tuple.Create(subscriptionId, item.Node.NodePath, item.ClientHandle); }
+                    }
+                }
+                return results;
+            });
+        public uDTMList<SubscribeResult> EndSubscribe(IAsyncResult asyncResult) => (uDTMList<SubscribeResult>)Operation.End(asyncResult);
+        public IAsyncResult BeginUnsubscribe(SubscriptionId subscriptionId, uDTMList<MonitoredItemId> monitoredItemIds, AsyncCallback callback, object asyncState)
+        {
+            lock (_Subscriptions) { foreach (MonitoredItemId id in monitoredItemIds) { _MonitoredItems.Remove(id); } }
+            return _DeviceModel.BeginUnsubscribe(subscriptionId, monitoredItemIds, callback, asyncState);
+        }
         public uDTMList<UnsubscribeResult> EndUnsubscribe(IAsyncResult asyncResult) => _DeviceModel.EndUnsubscribe(asyncResult);
-        public IAsyncResult BeginDeleteSubscription(SubscriptionId subscriptionId, AsyncCallback callback, object asyncState) => _DeviceModel.BeginDeleteSubscription(subscriptionId, callback, asyncState);
+        public IAsyncResult BeginDeleteSubscription(SubscriptionId subscriptionId, AsyncCallback callback, object asyncState)
+        {
+            lock (_Subscriptions)
+            {
+                _Subscriptions.Remove(subscriptionId);
+                foreach (MonitoredItemId id in _MonitoredItems.Where(m => m.Value.Item1 == subscriptionId).Select(m => m.Key).ToList()) { _MonitoredItems.Remove(id); }
+            }
+            return _DeviceModel.BeginDeleteSubscription(subscriptionId, callback, asyncState);
+        }
         public void EndDeleteSubscription(IAsyncResult asyncResult) => _DeviceModel.EndDeleteSubscription(asyncResult);
 
         #endregion
@@ -192,6 +246,40 @@ namespace uFdiDtm.DeviceUI.Model
         private void OnChanged()
         {
             Changed?.Invoke();
+        }
+
+        /// <summary>
+        /// Reports a node's value to the monitored items of that node.
+        /// </summary>
+        private void Notify(string nodePath, DataValue value, StatusCode statusCode)
+        {
+            List<Tuple<SubscriptionId, DataChangeCallback, uint>> items;
+            lock (_Subscriptions) { items = _MonitoredItems.Values.Where(m => m.Item2 == nodePath).Select(m => Tuple.Create(m.Item1, _Subscriptions[m.Item1], m.Item3)).ToList(); }
+            foreach (var item in items)
+            {
+                item.Item2(item.Item1, new uDTMList<ChangeNotificationData> { new ChangeNotificationData(value, statusCode, DateTime.Now, DateTime.Now, item.Item3, null) });
+            }
+        }
+
+        /// <summary>
+        /// Begins an operation of the device model that completes with what end makes of its result.
+        /// </summary>
+        private static IAsyncResult Forward(object asyncState, AsyncCallback callback, Func<AsyncCallback, IAsyncResult> begin, Func<IAsyncResult, object> end)
+        {
+            var operation = new Operation(asyncState);
+            operation.Inner = begin((asyncResult) =>
+            {
+                try
+                {
+                    operation.Result = end(asyncResult);
+                }
+                catch (Exception ex)
+                {
+                    operation.Error = ex;
+                }
+                operation.Complete(callback);
+            });
+            return operation;
         }
 
         /// <summary>
