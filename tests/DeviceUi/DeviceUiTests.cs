@@ -124,6 +124,19 @@ namespace Tests.DeviceUi
         }
 
         [Fact]
+        public void SubscribingToANodeWithAPendingWriteGivesThePendingValueOverTheDevices()
+        {
+            var context = new EditContext(device, host);
+            var seen = new List<int>();
+            Write(context, 7);
+            var subscription = context.EndCreateSubscription(context.BeginCreateSubscription(0, (id, values) => seen.Add(((IntValue)values[0].Value).Value), null, null));
+            context.EndSubscribe(context.BeginSubscribe(subscription, new uDTMList<MonitoredItemSpecifier>(new MonitoredItemSpecifier(new NodeSpecifier("PV", true), AttributeType.Value, 3, 0)), false, null, null));
+            device["PV"] = new IntValue(2);
+
+            Assert.Equal(new[] { 7, 7 }, seen);
+        }
+
+        [Fact]
         public void PackageInfoIsReadFromDataContractXmlAndBadXmlGivesNull()
         {
             var info = new PackageInfo { CatalogItem = new CatalogItem { PackageId = "P1", ManufacturerName = "M", Version = "1.0" }, InstanceInfo = new PackageInstanceInfo { LicenseType = LicenseType.Bulk } };

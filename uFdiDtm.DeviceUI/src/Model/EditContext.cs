@@ -201,13 +201,29 @@ namespace uFdiDtm.DeviceUI.Model
         public void CancelBrowse(IAsyncResult asyncResult) => _DeviceModel.CancelBrowse(asyncResult);
         public uDTMList<BrowseResult> EndBrowse(IAsyncResult asyncResult) => _DeviceModel.EndBrowse(asyncResult);
 
-        public IAsyncResult BeginCreateSubscription(uint requestedUpdateRate, DataChangeCallback dataChangeCallback, AsyncCallback callback, object asyncState) =>
-            Forward(asyncState, callback, (inner) => _DeviceModel.BeginCreateSubscription(requestedUpdateRate, dataChangeCallback, inner, null), (asyncResult) =>
+        public IAsyncResult BeginCreateSubscription(uint requestedUpdateRate, DataChangeCallback dataChangeCallback, AsyncCallback callback, object asyncState)
+        {
+            // A monitored Value of a node with a pending write reports that write, whatever the device (or a revert's read-back) says.
+            DataChangeCallback withPending = (subscriptionId, values) =>
+            {
+                lock (_Subscriptions) lock (_PendingWrites)
+                {
+                    for (int i = 0; i < values.Count; i++)
+                    {
+                        Tuple<SubscriptionId, string, uint> item = _MonitoredItems.Values.FirstOrDefault(m => m.Item1 == subscriptionId && m.Item3 == values[i].ClientHandle);
+                        WriteSpecifier pending = item == null ? null : _PendingWrites.FirstOrDefault(w => w.Node.NodePath == item.Item2);
+                        if (pending != null) { values[i] = new ChangeNotificationData(pending.Value, StatusCode.Good, DateTime.Now, DateTime.Now, values[i].ClientHandle, null); }
+                    }
+                }
+                dataChangeCallback(subscriptionId, values);
+            };
+            return Forward(asyncState, callback, (inner) => _DeviceModel.BeginCreateSubscription(requestedUpdateRate, withPending, inner, null), (asyncResult) =>
             {
                 SubscriptionId subscriptionId = _DeviceModel.EndCreateSubscription(asyncResult);
-                lock (_Subscriptions) { _Subscriptions[subscriptionId] = dataChangeCallback; }
+                lock (_Subscriptions) { _Subscriptions[subscriptionId] = withPending; }
                 return subscriptionId;
             });
+        }
         public SubscriptionId EndCreateSubscription(IAsyncResult asyncResult) => (SubscriptionId)Operation.End(asyncResult);
         public IAsyncResult BeginSubscribe(SubscriptionId subscriptionId, uDTMList<MonitoredItemSpecifier> monitoredItemsToAdd, bool returnInnerErrorInfo, AsyncCallback callback, object asyncState) =>
             Forward(asyncState, callback, (inner) => _DeviceModel.BeginSubscribe(subscriptionId, monitoredItemsToAdd, returnInnerErrorInfo, inner, null), (asyncResult) =>
