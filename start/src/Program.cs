@@ -80,7 +80,7 @@ namespace KGP5000HARTDTM.Start
 
             var hostView = new DeviceUiHostView { DataContext = hostViewModel };
             var navigation = new ListBox { ItemsSource = rootMenus, DisplayMemberPath = "Label" };
-            navigation.SelectionChanged += (sender, args) => ((ContentControl)hostView.FindName("MenuContent")).Content = ((RootMenuEntryPoint)navigation.SelectedItem).Render(renderer);
+            navigation.SelectionChanged += (sender, args) => ((ContentControl)hostView.FindName("MenuContent")).Content = (navigation.SelectedItem as RootMenuEntryPoint)?.Render(renderer);
             ((ContentControl)hostView.FindName("NavigationContent")).Content = navigation;
             navigation.SelectedIndex = 0;
 
