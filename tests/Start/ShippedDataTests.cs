@@ -40,7 +40,7 @@ namespace Tests.Start
             var shown = XDocument.Parse(uidXml).Descendants()
                 .Where(e => e.Name == fdi + "Parameter" || e.Name == fdi + "Image" || e.Name == fdi + "Source")
                 .Select(e => (string)e.Attribute("NodePath"));
-            Assert.Empty(shown.Where(nodePath => !values.ContainsKey(nodePath)));
+            Assert.All(shown, nodePath => Assert.True(values.ContainsKey(nodePath), nodePath));
         }
 
         [Fact]

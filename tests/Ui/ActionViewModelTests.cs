@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 using Fdi.Ui;
 using Fdi.Ui.Presentation;
+using Fdi.Ui.ViewModel;
 using Fdi.Ui.ViewModel.Content;
 using Fdi.Ui.ViewModel.PendingAction;
 using Stubs;
@@ -26,18 +29,26 @@ namespace Tests.Ui
         private readonly UiManager uiManager = new UiManager();
         private readonly UidRenderer state;
         private Func<bool, object> completed;
+        private int changed;
 
         public ActionViewModelTests()
         {
-            state = RendererTests.NewRenderer(new DeviceModelStandIn(), uiManager);
+            state = RendererTests.NewRenderer(new DeviceModelStandIn(), uiManager, (label, help, actions, type, done) => completed = done);
         }
 
         private ActionViewModel Start()
         {
-            var context = new DeviceContext(new DeviceModelStandIn(), (label, help, actions, type, done) => completed = done);
-            var viewModel = new ActionViewModel(state, context, null, new ActionT { Name = "/m", Label = "Reset" });
+            // The action of the renderer tests' UID: Root > Sub > group G > Reset.
+            var root = state.ReadUid(RendererTests.Uid);
+            root.ItemSelected();
+            var sub = (IRootMenuViewModel)((IEnumerable<object>)root.CurrentLayout).ElementAt(1);
+            sub.ItemSelected();
+            var group = (IMenuLayoutViewModel)((IEnumerable<object>)sub.CurrentLayout).ElementAt(2);
+            var viewModel = (ActionViewModel)((IEnumerable<object>)group.CurrentLayout).Single();
+            viewModel.PropertyChanged += (sender, args) => changed += args.PropertyName == "IsEnabled" ? 1 : 0;
             viewModel.Execute();
-            Assert.False(state.IsUiEnabled);
+            Assert.False(viewModel.IsEnabled);
+            Assert.Equal(1, changed);
             var request = new StringWriter();
             Uid.Serialize(request, new UidLayoutInformation { Item = new ActionRequestT { Item = new InputRequestT
             {
@@ -57,19 +68,20 @@ namespace Tests.Ui
         public void EnumerationInputRequestOfARunningActionIsAnswered()
         {
             var viewModel = Start();
-            var pending = Assert.IsType<PendingActionViewModel>(viewModel.PendingAction);
+            var pending = Assert.IsType<PendingActionViewModel>(state.PendingAction);
             Assert.Equal("Mode?", pending.Help);
             var input = Assert.IsType<EnumInputRequestViewModel>(pending.InputRequest);
             input.Value = ((EnumerationItemT[])input.EnumList)[1];
             pending.OkCommand.Execute(null);
 
-            Assert.Null(viewModel.PendingAction);
+            Assert.Null(state.PendingAction);
             var response = (ActionResponseT)((UidLayoutInformation)Uid.Deserialize(new StringReader(uiManager.Response.Uid))).Item;
             Assert.Equal(ActionResponseType.InputResponse, response.ItemElementName);
             Assert.Equal("2", ((InputResponseT)response.Item).InputValue.Item);
 
             completed(true);
-            Assert.True(state.IsUiEnabled);
+            Assert.True(viewModel.IsEnabled);
+            Assert.Equal(2, changed);
             uiManager.Raise("not read once the action is done");
             RendererTests.Pump(state.Dispatcher);
         }
@@ -77,7 +89,8 @@ namespace Tests.Ui
         [Fact]
         public void AbortedRequestReportsABuiltInDialogError()
         {
-            var pending = (PendingActionViewModel)Start().PendingAction;
+            Start();
+            var pending = (PendingActionViewModel)state.PendingAction;
             pending.AbortCommand.Execute(null);
             Assert.Null(uiManager.Response.Uid);
             Assert.Equal(BuiltInDialogAbortedError.UiEngineErrorCode.AbortingPendingAction, uiManager.Response.BuiltInDialogAbortedError.UiEngineCode);

@@ -32,6 +32,20 @@ namespace Tests.Ui
         }
 
         [Fact]
+        public void DeletingTheSubscriptionEndsTheUpdates()
+        {
+            var device = new DeviceModelStandIn { ["/p"] = new DoubleValue(1) };
+            var store = new DeviceContext(device, null).DataItemStore;
+            var results = new List<StatusCode>();
+            var handle = store.AddDataItem("/p", results.Add);
+            store.DeleteSubscription();
+            device["/p"] = new DoubleValue(2);
+            Assert.Equal(1.0, store["/p"].Value.Value);
+            store.RemoveDataItem(handle, results.Add);
+            Assert.Equal(new[] { StatusCode.Good, StatusCode.Good }, results.ToArray());
+        }
+
+        [Fact]
         public void UnknownNodeReportsTheFailure()
         {
             var store = new DeviceContext(new DeviceModelStandIn(), null).DataItemStore;

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Xml.Serialization;
 using Fdi.Ui.ViewModel.Content;
 using Fdi.Ui.ViewModel.PendingAction;
 using uFdiDtm.DataContracts.ActionManagement;
@@ -33,6 +35,18 @@ namespace Tests.Ui
         {
             Assert.Throws<InvalidOperationException>(() => new EnumInputRequestViewModel(null, Request("5")));
             Assert.Throws<InvalidOperationException>(() => new EnumInputRequestViewModel(null, Request("7", 1, 5)));
+        }
+
+        [Fact]
+        public void SelectionRequestIsAnsweredWithASelection()
+        {
+            string answer = null;
+            var request = new StringWriter();
+            new XmlSerializer(typeof(UidLayoutInformation)).Serialize(request, new UidLayoutInformation { Item = new ActionRequestT { Item = new SelectionRequestT { Prompt = "Which?" } } });
+            new PendingActionViewModel(RendererTests.NewRenderer(null), "M", null, request.ToString(), response => answer = response.Uid).Answer();
+            var response = (ActionResponseT)((UidLayoutInformation)new XmlSerializer(typeof(UidLayoutInformation)).Deserialize(new StringReader(answer))).Item;
+            Assert.Equal(ActionResponseType.SelectionResponse, response.ItemElementName);
+            Assert.Equal(0UL, Assert.IsType<SelectionResponseT>(response.Item).SelectedOption);
         }
 
         [Fact]

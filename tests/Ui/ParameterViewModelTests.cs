@@ -64,6 +64,40 @@ namespace Tests.Ui
         }
 
         [Fact]
+        public void ANewDeviceValueEndsTheStatusOfAFailedEdit()
+        {
+            var viewModel = Create<NumericParameterViewModel>("/p", new DoubleValue(1), NumericDataT.Double);
+            viewModel.CompleteModification("abc", ex => { });
+            Assert.Equal(StatusCode.ClientParseFailed, viewModel.StatusCode);
+            device["/p"] = new DoubleValue(2);
+            RendererTests.Pump(state.Dispatcher);
+            Assert.Equal(StatusCode.Good, viewModel.StatusCode);
+        }
+
+        [Fact]
+        public void ANumberIsWrittenInTheTypeOfTheNodesValue()
+        {
+            IParameterViewModelBase viewModel = Create<NumericParameterViewModel>("/i", new IntValue(1), NumericDataT.SignedInteger);
+            viewModel.CompleteModification("7", ex => { });
+            RendererTests.Pump(state.Dispatcher);
+            Assert.Equal(7, Assert.IsType<IntValue>(device["/i"]).Value);
+        }
+
+        [Fact]
+        public void GridStopsFollowingItsNodesWhenDisposed()
+        {
+            var context = new DeviceContext(device, null);
+            device["/g"] = new DoubleValue(1);
+            context.DataItemStore.AddDataItem("/g", statusCode => { });
+            var grid = new GridViewModel(state, context, null, new GridT { VectorList = new VectorListT { Vector = new[] { new VectorT { Items = new VectorTItems { Items = new object[] { new ParameterT { NodePath = "/g" } } } } } } });
+            RendererTests.Pump(state.Dispatcher);
+            grid.Dispose();
+            device["/g"] = new DoubleValue(2);
+            RendererTests.Pump(state.Dispatcher);
+            Assert.Equal("1", grid.Rows[0][1]);
+        }
+
+        [Fact]
         public void EnumerationSelectsTheDeviceItemAndWritesTheChosenOne()
         {
             var items = new EnumerationItemListT { EnumerationItem = new[] { new EnumerationItemT { Value = 1, Label = "On" }, new EnumerationItemT { Value = 2, Label = "Off" } } };

@@ -16,7 +16,7 @@ namespace Tests.Ui
 {
     public class RendererTests
     {
-        private const string Uid = @"<UidLayoutInformation xmlns='http://fdi.org/2010/client'>
+        internal const string Uid = @"<UidLayoutInformation xmlns='http://fdi.org/2010/client'>
   <Menu><Label>Root</Label><LayoutItems>
     <Window><Label>Setup</Label><LayoutItems><Text>t</Text></LayoutItems></Window>
     <Menu><Label>Sub</Label><LayoutItems>
@@ -27,8 +27,9 @@ namespace Tests.Ui
   </LayoutItems></Menu>
 </UidLayoutInformation>";
 
-        internal static UidRenderer NewRenderer(DeviceModelStandIn device, IDeviceInstanceUiManager deviceInstanceUiManager = null) =>
-            new UidRenderer(new UidSettings(false, new UidLayoutSettings(), false), null, device, deviceInstanceUiManager, null,
+        internal static UidRenderer NewRenderer(DeviceModelStandIn device, IDeviceInstanceUiManager deviceInstanceUiManager = null,
+            Action<string, string, ActionT[], ActionType, Func<bool, object>> executeAction = null) =>
+            new UidRenderer(new UidSettings(false, new UidLayoutSettings(), false), null, device, deviceInstanceUiManager, executeAction,
                 CultureInfo.InvariantCulture, new RegionInfo("US"), Context.Online, TraceEventTypes.None);
 
         /// <summary>

@@ -64,7 +64,9 @@ namespace Fdi.Ui.View.Controls
             }
 
             var parameter = DataContext as IEnumerationViewModel;
+            // Before Loaded the change is the first transfer of the SelectedItem binding, not a choice.
             if (!IsInitialized
+                || !IsLoaded
                 || parameter == null
                 || parameter.IsUpdatingServerValue)
             {
@@ -89,7 +91,8 @@ namespace Fdi.Ui.View.Controls
                     _cancellingSeletion = true;
 
                     // With no removed item, oldValue is null and the selection is cleared.
-                    SelectedItem = oldValue;
+                    // SetCurrentValue keeps the SelectedItem binding, which a local value would replace.
+                    SetCurrentValue(SelectedItemProperty, oldValue);
                     IsDropDownOpen = true;
 
                     return;

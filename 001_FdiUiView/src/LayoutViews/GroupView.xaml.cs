@@ -91,6 +91,8 @@ namespace Fdi.Ui.View.LayoutViews
 			Padding = new Thickness(0.0, padding, 0.0, bottomPadding);
 			FontFamily = new FontFamily("Calibri");
 			FontSize = 12;
+			// The view model builds its items before any view exists, so the first set is rendered here.
+			ProcessLayoutUpdate();
 		}
 
 		public void Dispose()

@@ -71,9 +71,20 @@ namespace Fdi.Ui.Presentation
                 var result = _deviceModel.EndSubscribe(asyncResult)[0];
                 if (result.ResultCode.IsGood())
                 {
+                    bool removed;
                     lock (_sync)
                     {
-                        _monitoredItems[handle] = result.MonitoredItemId;
+                        removed = !_itemsByHandle.ContainsKey(handle);
+                        if (!removed)
+                        {
+                            _monitoredItems[handle] = result.MonitoredItemId;
+                        }
+                    }
+
+                    // RemoveDataItem ran before the subscription completed and found nothing to unsubscribe.
+                    if (removed)
+                    {
+                        _deviceModel.BeginUnsubscribe(subscriptionId, new uDTMList<MonitoredItemId> { result.MonitoredItemId }, asyncResult => _deviceModel.EndUnsubscribe(asyncResult), null);
                     }
                 }
                 else
@@ -120,6 +131,24 @@ namespace Fdi.Ui.Presentation
 
             _deviceModel.BeginUnsubscribe(_subscriptionId, new uDTMList<MonitoredItemId> { monitoredItemId },
                 asyncResult => completed(_deviceModel.EndUnsubscribe(asyncResult)[0].ResultCode), null);
+        }
+
+        /// <summary>
+        /// Deletes the store's subscription, if it made one, and with it all its monitored items.
+        /// </summary>
+        internal void DeleteSubscription()
+        {
+            SubscriptionId subscriptionId;
+            lock (_sync)
+            {
+                subscriptionId = _subscriptionId;
+                _subscriptionId = null;
+                _monitoredItems.Clear();
+            }
+            if (subscriptionId != null)
+            {
+                _deviceModel.BeginDeleteSubscription(subscriptionId, asyncResult => _deviceModel.EndDeleteSubscription(asyncResult), null);
+            }
         }
 
         private void OnDataChange(SubscriptionId subscriptionId, uDTMList<ChangeNotificationData> values)

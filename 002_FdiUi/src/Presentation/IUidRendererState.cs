@@ -21,6 +21,8 @@ namespace Fdi.Ui.Presentation
         /// </summary>
         bool IsUiEnabled { get; set; }
 
+        event EventHandler IsUiEnabledChanged;
+
         bool Specialist { get; }
 
         /// <summary>

@@ -10,6 +10,7 @@ using System.Xml.Serialization;
 using Fdi.Ui.View;
 using Fdi.Ui.ViewModel;
 using Fdi.Ui.ViewModel.Layout;
+using Fdi.Ui.ViewModel.PendingAction;
 using uFDI.Infrastructure.DeviceAccess;
 using uFDI.Infrastructure.Dtm.Ui;
 using uFDI.Infrastructure.Frame;
@@ -28,6 +29,7 @@ namespace Fdi.Ui.Presentation
         private readonly ViewsFactory _viewsFactory;
         private readonly DeviceContext _deviceContext;
         private readonly List<MenuLayoutViewModelBase> _rootMenus = new List<MenuLayoutViewModelBase>();
+        private bool _isUiEnabled;
 
         public UidRenderer(UidSettings settings, ViewsFactory viewsFactory, IDeviceModel deviceModel,
             IDeviceInstanceUiManager deviceInstanceUiManager,
@@ -36,7 +38,8 @@ namespace Fdi.Ui.Presentation
         {
             _settings = settings;
             _viewsFactory = viewsFactory;
-            _deviceContext = new DeviceContext(deviceModel, executeAction);
+            _deviceContext = new DeviceContext(deviceModel, executeAction == null ? null
+                : (Action<string, string, ActionT[], ActionType, Func<bool, object>>)((label, help, actions, actionType, completed) => RunAction(executeAction, label, help, actions, actionType, completed)));
             DeviceInstanceUiManager = deviceInstanceUiManager;
             CurrentCulture = culture;
             CurrentCountry = country;
@@ -55,7 +58,26 @@ namespace Fdi.Ui.Presentation
 
         public Dispatcher Dispatcher { get; private set; }
 
-        public bool IsUiEnabled { get; set; }
+        public event EventHandler IsUiEnabledChanged;
+
+        public bool IsUiEnabled
+        {
+            get { return _isUiEnabled; }
+            set
+            {
+                _isUiEnabled = value;
+                var handler = IsUiEnabledChanged;
+                if (handler != null)
+                {
+                    handler(this, EventArgs.Empty);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The request of the running action that waits for an answer; null when there is none.
+        /// </summary>
+        public IPendingActionViewModel PendingAction { get; private set; }
 
         public bool Specialist
         {
@@ -127,6 +149,29 @@ namespace Fdi.Ui.Presentation
             ShowWindow(viewModel, menuReference.Label ?? layout.Label, isDialog);
         }
 
+        /// <summary>
+        /// Hands the actions to the host's action runner; while they run, the host's requests
+        /// (IDeviceInstanceUiManager.ActionRequest) appear as a pending action in a window, and its
+        /// answers go back to the host.
+        /// </summary>
+        private void RunAction(Action<string, string, ActionT[], ActionType, Func<bool, object>> executeAction, string label, string help, ActionT[] actions, ActionType actionType, Func<bool, object> completed)
+        {
+            var uiManager = DeviceInstanceUiManager;
+            HandleActionRequest onActionRequest = (sender, args) => Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)(() => ShowPendingAction(label, help, args)));
+            if (uiManager != null)
+            {
+                uiManager.ActionRequest += onActionRequest;
+            }
+            executeAction(label, help, actions, actionType, invocationSucceeded =>
+            {
+                if (uiManager != null)
+                {
+                    uiManager.ActionRequest -= onActionRequest;
+                }
+                return completed(invocationSucceeded);
+            });
+        }
+
         public void RaiseUnhandledExceptionEvent(object sender, UnhandledExceptionEventArgs args)
         {
             var handler = UnhandledException;
@@ -141,6 +186,22 @@ namespace Fdi.Ui.Presentation
             IsDoomed = true;
             _rootMenus.ForEach(rootMenu => rootMenu.Dispose());
             _rootMenus.Clear();
+            _deviceContext.DataItemStore.DeleteSubscription();
+        }
+
+        private void ShowPendingAction(string label, string help, BuiltinArgs args)
+        {
+            var pendingAction = new PendingActionViewModel(this, label, help, args.Request, response => DeviceInstanceUiManager.SendActionResponse(args, response));
+            pendingAction.Closed += (sender, e) =>
+            {
+                PendingAction = null;
+                pendingAction.Dispose();
+            };
+            PendingAction = pendingAction;
+            if (_viewsFactory != null)
+            {
+                PendingActionWindow.Show(_viewsFactory, pendingAction);
+            }
         }
 
         /// <summary>

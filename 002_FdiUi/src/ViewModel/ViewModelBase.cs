@@ -20,6 +20,7 @@ namespace Fdi.Ui.ViewModel
         internal ViewModelBase(IUidRendererState rendererState)
         {
             _rendererState = rendererState;
+            _rendererState.IsUiEnabledChanged += OnIsUiEnabledChanged;
         }
 
         public string Label
@@ -53,6 +54,14 @@ namespace Fdi.Ui.ViewModel
         public bool IsDoomed
         {
             get { return _rendererState.IsDoomed; }
+        }
+
+        /// <summary>
+        /// Follows the renderer's IsUiEnabled: false while an action runs.
+        /// </summary>
+        public bool IsEnabled
+        {
+            get { return _rendererState.IsUiEnabled; }
         }
 
         /// <summary>
@@ -103,8 +112,14 @@ namespace Fdi.Ui.ViewModel
 
         public void Dispose()
         {
+            _rendererState.IsUiEnabledChanged -= OnIsUiEnabledChanged;
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        private void OnIsUiEnabledChanged(object sender, EventArgs e)
+        {
+            OnPropertyChanged("IsEnabled");
         }
 
         protected virtual void Dispose(bool disposing)

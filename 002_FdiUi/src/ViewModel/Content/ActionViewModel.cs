@@ -1,19 +1,15 @@
 namespace Fdi.Ui.ViewModel.Content
 {
-    using System;
     using System.Windows;
-    using System.Windows.Threading;
 
     using Fdi.Ui.Presentation;
     using Fdi.Ui.ViewModel.Layout;
-    using Fdi.Ui.ViewModel.PendingAction;
     using uFDI.Infrastructure.Dtm.Ui;
     using uFdiDtm.DataContracts.ActionManagement;
 
     /// <summary>
     /// An action (EDD method) button. Execute runs the action through the device context with the UI
-    /// disabled; while it runs, the host's requests (IDeviceInstanceUiManager.ActionRequest) appear as
-    /// a pending action in a window, and its answers go back to the host.
+    /// disabled; the renderer answers the host's requests while it runs.
     /// </summary>
     internal sealed class ActionViewModel : ViewModelBase, IActionViewModel
     {
@@ -37,11 +33,6 @@ namespace Fdi.Ui.ViewModel.Content
         {
             get { return _parent; }
         }
-
-        /// <summary>
-        /// The request of the running action that waits for an answer; null when there is none.
-        /// </summary>
-        public IPendingActionViewModel PendingAction { get; private set; }
 
         /// <summary>
         /// Hidden by its visibility attribute, in operator context when the action or its layout is
@@ -72,41 +63,12 @@ namespace Fdi.Ui.ViewModel.Content
         public void Execute()
         {
             var wasUiEnabled = _rendererState.IsUiEnabled;
-            var uiManager = _rendererState.DeviceInstanceUiManager;
             _rendererState.IsUiEnabled = false;
-            if (uiManager != null)
-            {
-                uiManager.ActionRequest += OnActionRequest;
-            }
             _deviceContext.ExecuteAction(Label, Help, new[] { _action }, ActionType.UserAction, invocationSucceeded =>
             {
-                if (uiManager != null)
-                {
-                    uiManager.ActionRequest -= OnActionRequest;
-                }
                 _rendererState.IsUiEnabled = wasUiEnabled;
                 return null;
             });
-        }
-
-        private void OnActionRequest(object sender, BuiltinArgs args)
-        {
-            OwnerThread.BeginInvoke(DispatcherPriority.Normal, (Action)(() =>
-            {
-                var pendingAction = new PendingActionViewModel(_rendererState, Label, Help, args.Request, response => _rendererState.DeviceInstanceUiManager.SendActionResponse(args, response));
-                pendingAction.Closed += (s, e) =>
-                {
-                    PendingAction = null;
-                    OnPropertyChanged("PendingAction");
-                };
-                PendingAction = pendingAction;
-                OnPropertyChanged("PendingAction");
-                var parent = _parent as IMenuLayoutViewModel;
-                if (parent != null && parent.ViewsFactory != null)
-                {
-                    PendingActionWindow.Show(parent.ViewsFactory, pendingAction);
-                }
-            }));
         }
     }
 }

@@ -20,6 +20,7 @@ namespace Fdi.Ui.ViewModel.Content
         private readonly DeviceContext _deviceContext;
         private readonly DataTable _rows = new DataTable();
         private readonly List<uint> _clientHandles = new List<uint>();
+        private readonly List<Action> _unsubscribes = new List<Action>();
 
         internal GridViewModel(IUidRendererState rendererState, DeviceContext deviceContext, LayoutViewModelBase parent, GridT grid)
             : base(rendererState)
@@ -64,6 +65,8 @@ namespace Fdi.Ui.ViewModel.Content
             {
                 _clientHandles.ForEach(handle => _deviceContext.DataItemStore.RemoveDataItem(handle, statusCode => { }));
                 _clientHandles.Clear();
+                _unsubscribes.ForEach(unsubscribe => unsubscribe());
+                _unsubscribes.Clear();
             }
             base.Dispose(disposing);
         }
@@ -78,7 +81,9 @@ namespace Fdi.Ui.ViewModel.Content
                     return;
                 }
                 row[column] = dataItem.Value != null ? Convert.ToString(dataItem.Value.Value, CurrentCulture) : string.Empty;
-                dataItem.DataUpdated += (sender, args) => OwnerThread.BeginInvoke(DispatcherPriority.Normal, (Action)(() => row[column] = args.Value != null ? Convert.ToString(args.Value.Value, CurrentCulture) : string.Empty));
+                EventHandler<DataUpdateEventArgs> updated = (sender, args) => OwnerThread.BeginInvoke(DispatcherPriority.Normal, (Action)(() => row[column] = args.Value != null ? Convert.ToString(args.Value.Value, CurrentCulture) : string.Empty));
+                dataItem.DataUpdated += updated;
+                _unsubscribes.Add(() => dataItem.DataUpdated -= updated);
             }))));
         }
     }

@@ -58,6 +58,14 @@ namespace Fdi.Ui.ViewModel.Content
             get { return _parentLayoutViewModel; }
         }
 
+        /// <summary>
+        /// Hidden by the visibility attribute of its UID parameter; a missing attribute shows it.
+        /// </summary>
+        public System.Windows.Visibility Visibility
+        {
+            get { return !_uidParameter.VisibilitySpecified || _uidParameter.Visibility ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed; }
+        }
+
         public string Unit
         {
             get { return _uidParameter.Unit; }
@@ -357,11 +365,12 @@ namespace Fdi.Ui.ViewModel.Content
         }
 
         /// <summary>
-        /// The item's status becomes the parameter's status unless the user is editing.
+        /// The item's status becomes the parameter's status unless the user is editing; a failed
+        /// modification is no edit in progress.
         /// </summary>
         private void ApplyServerValue(DataValue value, StatusCode statusCode)
         {
-            if (ModificationState == ModificationState.None || ModificationState == ModificationState.ModificationCancelled)
+            if (ModificationState == ModificationState.None || ModificationState == ModificationState.ModificationCancelled || ModificationState == ModificationState.ModificationFailed)
             {
                 StatusCode = statusCode;
                 StatusInfo = StatusInfoFromStatusCode(statusCode);
@@ -383,7 +392,10 @@ namespace Fdi.Ui.ViewModel.Content
             OwnerThread.BeginInvoke(DispatcherPriority.Normal, action);
         }
 
-        private static DataValue ToDataValue(object value)
+        /// <summary>
+        /// A number is written in the type of the node's current value.
+        /// </summary>
+        private DataValue ToDataValue(object value)
         {
             if (value is DateTime)
             {
@@ -393,13 +405,28 @@ namespace Fdi.Ui.ViewModel.Content
             {
                 return new TimeSpanValue((TimeSpan)value);
             }
-            if (value is ulong)
+            switch (Convert.GetTypeCode(_dataItem != null && _dataItem.Value != null ? _dataItem.Value.Value : value))
             {
-                return new ULongValue((ulong)value);
-            }
-            if (value is double)
-            {
-                return new DoubleValue((double)value);
+                case TypeCode.SByte:
+                    return new SByteValue(Convert.ToSByte(value));
+                case TypeCode.Byte:
+                    return new ByteValue(Convert.ToByte(value));
+                case TypeCode.Int16:
+                    return new ShortValue(Convert.ToInt16(value));
+                case TypeCode.UInt16:
+                    return new UShortValue(Convert.ToUInt16(value));
+                case TypeCode.Int32:
+                    return new IntValue(Convert.ToInt32(value));
+                case TypeCode.UInt32:
+                    return new UIntValue(Convert.ToUInt32(value));
+                case TypeCode.Int64:
+                    return new LongValue(Convert.ToInt64(value));
+                case TypeCode.UInt64:
+                    return new ULongValue(Convert.ToUInt64(value));
+                case TypeCode.Single:
+                    return new FloatValue(Convert.ToSingle(value));
+                case TypeCode.Double:
+                    return new DoubleValue(Convert.ToDouble(value));
             }
             return new StringValue(Convert.ToString(value));
         }

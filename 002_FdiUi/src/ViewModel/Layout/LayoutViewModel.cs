@@ -11,6 +11,7 @@ namespace Fdi.Ui.ViewModel.Layout
         internal LayoutViewModel(IUidRendererState rendererState, DeviceContext deviceContext, UidLayoutContext layoutContext, MenuLayoutViewModelBase parent, LayoutT layout)
             : base(rendererState, layoutContext, parent)
         {
+            IsHidden = layout.VisibilitySpecified && !layout.Visibility;
             UpdateLayout(layout, deviceContext, rendererState);
         }
     }

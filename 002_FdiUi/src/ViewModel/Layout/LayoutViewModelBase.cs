@@ -1,3 +1,4 @@
+using System.Windows;
 using uFdiDtm.DataContracts.ActionManagement;
 
 namespace Fdi.Ui.ViewModel.Layout
@@ -32,6 +33,16 @@ namespace Fdi.Ui.ViewModel.Layout
                 _access = value;
                 OnPropertyChanged("Access");
             }
+        }
+
+        /// <summary>
+        /// True when the visibility attribute of its UID layout hides it; a missing attribute shows it.
+        /// </summary>
+        internal bool IsHidden { get; set; }
+
+        public Visibility Visibility
+        {
+            get { return IsHidden ? Visibility.Collapsed : Visibility.Visible; }
         }
     }
 }

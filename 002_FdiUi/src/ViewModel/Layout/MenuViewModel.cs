@@ -21,6 +21,7 @@ namespace Fdi.Ui.ViewModel.Layout
             _menu = menu;
             Label = menu.Label;
             Help = menu.Help;
+            IsHidden = menu.VisibilitySpecified && !menu.Visibility;
         }
 
         public MenuItemKind MenuItemKind

@@ -1,3 +1,4 @@
+using System.Windows;
 using Fdi.Ui.Presentation;
 using uFdiDtm.DataContracts.ActionManagement;
 
@@ -29,6 +30,14 @@ namespace Fdi.Ui.ViewModel.Layout
         public MenuItemKind MenuItemKind
         {
             get { return MenuItemKind.Window; }
+        }
+
+        /// <summary>
+        /// Hidden by the visibility attribute of its layout; a missing attribute shows it.
+        /// </summary>
+        public Visibility Visibility
+        {
+            get { return !_layout.VisibilitySpecified || _layout.Visibility ? Visibility.Visible : Visibility.Collapsed; }
         }
 
         public void ItemSelected()

@@ -51,13 +51,16 @@ namespace Fdi.Ui.ViewModel.PendingAction
 
         /// <summary>
         /// Answers an input request with the chosen value (the initial value when there is no input
-        /// view model for its type), any other request with the response of its kind.
+        /// view model for its type), a selection request with its first option (the view offers no
+        /// choice of option), any other request with the response of its kind.
         /// </summary>
         internal void Answer()
         {
             var inputRequest = _request.Item as InputRequestT;
             var response = inputRequest != null
                 ? new ActionResponseT { ItemElementName = ActionResponseType.InputResponse, Item = new InputResponseT { InputValue = InputRequest != null ? InputRequest.GetInputValue() : inputRequest.InputValue.InitialValue } }
+                : _request.Item is SelectionRequestT
+                ? new ActionResponseT { ItemElementName = ActionResponseType.SelectionResponse, Item = new SelectionResponseT { SelectedOption = 0 } }
                 : new ActionResponseT { ItemElementName = ResponseType(_request.Item), Item = new ResponseT() };
             var uid = new StringWriter();
             UidSerializer.Serialize(uid, new UidLayoutInformation { Item = response });
