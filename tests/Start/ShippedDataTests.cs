@@ -41,6 +41,8 @@ namespace Tests.Start
                 .Where(e => e.Name == fdi + "Parameter" || e.Name == fdi + "Image" || e.Name == fdi + "Source")
                 .Select(e => (string)e.Attribute("NodePath"));
             Assert.All(shown, nodePath => Assert.True(values.ContainsKey(nodePath), nodePath));
+            // The form the gauge names its needles by (GaugeControlView: NodePath.Split('/')[2]).
+            Assert.All(values.Keys, nodePath => Assert.Matches("^/[^/]+/[^/]+$", nodePath));
         }
 
         [Fact]

@@ -36,7 +36,7 @@ namespace Tests.Ui
             state = RendererTests.NewRenderer(new DeviceModelStandIn(), uiManager, (label, help, actions, type, done) => completed = done);
         }
 
-        private ActionViewModel Start()
+        private ActionViewModel Start(string initialValue = "1")
         {
             // The action of the renderer tests' UID: Root > Sub > group G > Reset.
             var root = state.ReadUid(RendererTests.Uid);
@@ -56,7 +56,7 @@ namespace Tests.Ui
                 InputValue = new InputValueT
                 {
                     Type = new InputValueTypeT { Item = new EnumerationItemListT { EnumerationItem = new[] { new EnumerationItemT { Value = 1, Label = "A" }, new EnumerationItemT { Value = 2, Label = "B" } } } },
-                    InitialValue = new VariantT { Item = "1", ItemElementName = FdiVariantType.UnsignedInteger }
+                    InitialValue = new VariantT { Item = initialValue, ItemElementName = FdiVariantType.UnsignedInteger }
                 }
             } } });
             uiManager.Raise(request.ToString());
@@ -94,6 +94,18 @@ namespace Tests.Ui
             pending.AbortCommand.Execute(null);
             Assert.Null(uiManager.Response.Uid);
             Assert.Equal(BuiltInDialogAbortedError.UiEngineErrorCode.AbortingPendingAction, uiManager.Response.BuiltInDialogAbortedError.UiEngineCode);
+        }
+
+        [Fact]
+        public void RequestTheEngineRefusesIsReportedAndAnsweredAsAborted()
+        {
+            var reported = new List<object>();
+            state.UnhandledException += (sender, args) => reported.Add(args.ExceptionObject);
+            Start("3");
+            Assert.Null(state.PendingAction);
+            Assert.IsType<InvalidOperationException>(Assert.Single(reported));
+            Assert.Null(uiManager.Response.Uid);
+            Assert.Equal(BuiltInDialogAbortedError.UiEngineErrorCode.InvalidActionRequest, uiManager.Response.BuiltInDialogAbortedError.UiEngineCode);
         }
     }
 }

@@ -32,6 +32,13 @@ namespace Tests.Ui
         }
 
         [Fact]
+        public void AnEddFormatWithoutPercentIsOneConversionAndOtherTextStays()
+        {
+            Assert.Equal(12.5, Formatter.Scanf("6.2f", TypeCode.Double, " 12.50", Invariant));
+            Assert.Equal("kPa", Formatter.Printf("kPa", 12.5, Invariant));
+        }
+
+        [Fact]
         public void ScanfReadsTheNumberInsideTheFormatText()
         {
             Assert.Equal(2.5, Formatter.Scanf("%.2f s", TypeCode.Double, " 2.5 s", Invariant));

@@ -48,6 +48,12 @@ namespace Tests.Ui
         }
 
         [Fact]
+        public void AnEddDisplayFormatWithoutPercentShowsTheValue()
+        {
+            Assert.Equal("101.325", Create<NumericParameterViewModel>("/p", new DoubleValue(101.3254), NumericDataT.Double, ".3f").DisplayValue);
+        }
+
+        [Fact]
         public void TextThatIsNoNumberOrOutOfRangeIsNotWritten()
         {
             var ranges = new RangeListT { Range = new[] { new RangeT { MinimumValue = new VariantT { Item = 0.0, ItemElementName = FdiVariantType.Double }, MaximumValue = new VariantT { Item = 10.0, ItemElementName = FdiVariantType.Double } } } };

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Resources;
 using System.Windows;
 using System.Windows.Controls;
@@ -11,8 +10,9 @@ using Fdi.Ui.ViewModel;
 namespace Fdi.Ui.View.Charts
 {
 	/// <summary>
-	/// Waterfall, trending and orbit charts: each parameter is a line through its last values,
-	/// oldest on the left, scaled to its axis range; the time axis is titled from the resources.
+	/// Waterfall, trending and orbit charts: each parameter is a line through its last values (one
+	/// each time the chart takes a point), oldest on the left, scaled to its axis range; the time
+	/// axis is titled from the resources.
 	/// </summary>
 	public class AxisLineChart : ChartViewBase
 	{
@@ -69,8 +69,7 @@ namespace Fdi.Ui.View.Charts
 				double minimum, maximum;
 				GetRange(Series[i].Item1, values, out minimum, out maximum);
 				var step = width / (MaximumPointCount - 1);
-				_lines[i].Item1.Points = new PointCollection(values.Select((v, x) =>
-					new Point(x * step, _canvas.Height * (1 - (v - minimum) / (maximum - minimum)))));
+				_lines[i].Item1.Points = new PointCollection(LinePoints.Of(values, step, _canvas.Height, minimum, maximum));
 			}
 		}
 	}

@@ -35,6 +35,7 @@ namespace Fdi.Ui.View.LayoutViews
 			// The padding is required otherwise items in the first group and column of the first row are "chopped" by the scrolling area.
 			Padding = new Thickness(0, _viewModel.LayoutSettings.GapBetweenColumnItems, 0, 0);
 
+			DataContext = viewModel;
 			SetBinding(IsEnabledProperty, "IsEnabled");
 			// Column width leaves room for every nesting level of group frame, because this window
 			// is the outermost container; e.g. minimum 200 plus 10 per level times 3 levels gives

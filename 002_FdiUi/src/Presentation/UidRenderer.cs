@@ -189,9 +189,23 @@ namespace Fdi.Ui.Presentation
             _deviceContext.DataItemStore.DeleteSubscription();
         }
 
+        /// <summary>
+        /// Shows a request of the running action; a request the engine refuses is reported through
+        /// UnhandledException and answered as aborted (InvalidActionRequest), which ends the action.
+        /// </summary>
         private void ShowPendingAction(string label, string help, BuiltinArgs args)
         {
-            var pendingAction = new PendingActionViewModel(this, label, help, args.Request, response => DeviceInstanceUiManager.SendActionResponse(args, response));
+            PendingActionViewModel pendingAction;
+            try
+            {
+                pendingAction = new PendingActionViewModel(this, label, help, args.Request, response => DeviceInstanceUiManager.SendActionResponse(args, response));
+            }
+            catch (Exception exception)
+            {
+                RaiseUnhandledExceptionEvent(this, new UnhandledExceptionEventArgs(exception, false));
+                DeviceInstanceUiManager.SendActionResponse(args, new ActionResponseInfo(null, string.Empty, new BuiltInDialogAbortedError(exception.Message, BuiltInDialogAbortedError.UiEngineErrorCode.InvalidActionRequest)));
+                return;
+            }
             pendingAction.Closed += (sender, e) =>
             {
                 PendingAction = null;

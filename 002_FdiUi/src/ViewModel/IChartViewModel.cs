@@ -6,7 +6,7 @@ using uFdiDtm.DataContracts.ActionManagement;
 namespace Fdi.Ui.ViewModel
 {
     /// <summary>
-    /// A chart: ChartUpdated when its sources change, ChartRefreshed (on any thread) when their values change.
+    /// A chart: ChartUpdated when its sources change, ChartRefreshed (on any thread) when it takes a point of their values.
     /// </summary>
     public interface IChartViewModel : IViewModelBase, IDisposable
     {

@@ -9,7 +9,8 @@ namespace Fdi.Ui.Common.Utilities
 {
     /// <summary>
     /// Formats and reads values with the C-style (printf) formats of the EDD DISPLAY_FORMAT and
-    /// EDIT_FORMAT, and turns UID XML values into CLR values.
+    /// EDIT_FORMAT (also as EDD writes them, without the '%': "6.2f"), and turns UID XML values into
+    /// CLR values.
     /// </summary>
     public static class Formatter
     {
@@ -49,7 +50,7 @@ namespace Fdi.Ui.Common.Utilities
         /// </summary>
         public static string Printf(string cFormat, object value, CultureInfo culture)
         {
-            return Specification.Replace(cFormat, match => match.Groups[4].Value == "%" ? "%" : Format(match, value, culture));
+            return Specification.Replace(WithPercent(cFormat), match => match.Groups[4].Value == "%" ? "%" : Format(match, value, culture));
         }
 
         /// <summary>
@@ -64,6 +65,7 @@ namespace Fdi.Ui.Common.Utilities
                 return null;
             }
 
+            cFormat = WithPercent(cFormat);
             var match = Specification.Match(cFormat);
             while (match.Success && match.Groups[4].Value == "%")
             {
@@ -193,6 +195,19 @@ namespace Fdi.Ui.Common.Utilities
                 value = null;
                 return false;
             }
+        }
+
+        /// <summary>
+        /// An EDD format written without the '%' ("6.2f", ".3f") as the one conversion it stands for.
+        /// </summary>
+        private static string WithPercent(string format)
+        {
+            if (format == null || format.IndexOf('%') >= 0)
+            {
+                return format;
+            }
+            var match = Specification.Match("%" + format);
+            return match.Success && match.Index == 0 && match.Length == format.Length + 1 ? "%" + format : format;
         }
 
         private static string Format(Match match, object value, CultureInfo culture)

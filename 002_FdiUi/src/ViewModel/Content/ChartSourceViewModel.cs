@@ -27,9 +27,13 @@ namespace Fdi.Ui.ViewModel.Content
             VerticalAxis = source.VerticalAxis != null ? new AxisViewModel(rendererState, source.VerticalAxis) : null;
         }
 
+        /// <summary>
+        /// The name part of the node path (/Block/Name): the views name their drawing objects by it,
+        /// and WPF takes no '/' in a name.
+        /// </summary>
         public string Name
         {
-            get { return _source.NodePath; }
+            get { return _source.NodePath == null ? null : _source.NodePath.Substring(_source.NodePath.LastIndexOf('/') + 1); }
         }
 
         public bool IsVisible
