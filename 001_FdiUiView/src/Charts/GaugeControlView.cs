@@ -85,65 +85,71 @@ namespace Fdi.Ui.View.Charts
                 var sources = GroupSourcesByAxis(visibleSources).ToList();
                 if (sources == null || sources.Count <= 0 || sources[0].Item2 == null) { return; }
                 //BANDRANGE PROPERTIES
-                newbandCollection = new List<IChartSourceViewModel>();
-                sources[0].Item2.ForEach(nb =>
+                // Each gauge compares and takes the bands of its own axis group; the gauges are
+                // built in the order of the groups.
+                for (int gaugeIndex = 0; gaugeIndex < _GaugeList.Count && gaugeIndex < sources.Count; gaugeIndex++)
                 {
-                    if (nb.LineType != null &&
-                       (nb.LineType == LineTypeT.GuageLimitLine ||
-                       nb.LineType == LineTypeT.GuageLimitLine1 ||
-                       nb.LineType == LineTypeT.GuageWarningRange ||
-                       nb.LineType == LineTypeT.GuageErrorRange))
-                    { newbandCollection.Add(nb); }
-                });
-
-                bool IsBandRangeChanged = false;
-
-                // Bands are rebuilt only when something differs: the number of band sources, or a
-                // band whose name has no match, whose limit moved, or whose colour changed.
-                // Otherwise the existing bands stay and DrawRangeIndicator is not called again.
-                if (newbandCollection.Count < _Gauge.BandRangeCollection.Count
-                    || newbandCollection.Count > _Gauge.BandRangeCollection.Count)
-                {
-                    IsBandRangeChanged = true;
-                }
-                else
-                {
-                    _Gauge.BandRangeCollection.ToList().ForEach((b) =>
+                    var bandGauge = _GaugeList[gaugeIndex];
+                    newbandCollection = new List<IChartSourceViewModel>();
+                    sources[gaugeIndex].Item2.ForEach(nb =>
                     {
-                        var item = newbandCollection.Where(nb => nb.Name == b.Name).FirstOrDefault();
-                        if (item == null || item.Parameters[0] != null && item.Parameters[0].Value != b.Limit
-                        ||(item.LineColor != null && item.LineColor.Value != b.Color)) {IsBandRangeChanged = true; }
+                        if (nb.LineType != null &&
+                           (nb.LineType == LineTypeT.GuageLimitLine ||
+                           nb.LineType == LineTypeT.GuageLimitLine1 ||
+                           nb.LineType == LineTypeT.GuageWarningRange ||
+                           nb.LineType == LineTypeT.GuageErrorRange))
+                        { newbandCollection.Add(nb); }
                     });
-                }
-                if (IsBandRangeChanged)
-                {
-                    _Gauge.BandRangeCollection = new ObservableCollection<BandRange>();
-                    // Bands are ordered by ascending limit before they are added, so with limits
-                    // 80, 20 and 50 the gauge receives 20, 50, 80 in that order.
-                    newbandCollection = newbandCollection.OrderBy(a => a.Parameters[0].Value).ToList();
-                    foreach (var ele in newbandCollection)
+
+                    bool IsBandRangeChanged = false;
+
+                    // Bands are rebuilt only when something differs: the number of band sources, or a
+                    // band whose name has no match, whose limit moved, or whose colour changed.
+                    // Otherwise the existing bands stay and DrawRangeIndicator is not called again.
+                    if (newbandCollection.Count < bandGauge.BandRangeCollection.Count
+                        || newbandCollection.Count > bandGauge.BandRangeCollection.Count)
                     {
-                        if (ele.LineType != null && ele.LineType == LineTypeT.GuageLimitLine ||
-                            ele.LineType == LineTypeT.GuageLimitLine1 ||
-                            ele.LineType == LineTypeT.GuageWarningRange ||
-                            ele.LineType == LineTypeT.GuageErrorRange)
+                        IsBandRangeChanged = true;
+                    }
+                    else
+                    {
+                        bandGauge.BandRangeCollection.ToList().ForEach((b) =>
                         {
-                            // A band source is kept only when both its first parameter and its
-                            // line colour are present, so the Transparent and NaN fallbacks in the
-                            // initializer below are reached only if this check changes.
-                            if (ele.Parameters[0] != null && ele.LineColor != null)
+                            var item = newbandCollection.Where(nb => nb.Name == b.Name).FirstOrDefault();
+                            if (item == null || item.Parameters[0] != null && item.Parameters[0].Value != b.Limit
+                            ||(item.LineColor != null && item.LineColor.Value != b.Color)) {IsBandRangeChanged = true; }
+                        });
+                    }
+                    if (IsBandRangeChanged)
+                    {
+                        bandGauge.BandRangeCollection = new ObservableCollection<BandRange>();
+                        // Bands are ordered by ascending limit before they are added, so with limits
+                        // 80, 20 and 50 the gauge receives 20, 50, 80 in that order.
+                        newbandCollection = newbandCollection.OrderBy(a => a.Parameters[0].Value).ToList();
+                        foreach (var ele in newbandCollection)
+                        {
+                            if (ele.LineType != null && ele.LineType == LineTypeT.GuageLimitLine ||
+                                ele.LineType == LineTypeT.GuageLimitLine1 ||
+                                ele.LineType == LineTypeT.GuageWarningRange ||
+                                ele.LineType == LineTypeT.GuageErrorRange)
                             {
-                                _Gauge.BandRangeCollection.Add(new BandRange
-                                    {
-                                        Name = ele.Name,
-                                        Color = ele.LineColor == null ? Colors.Transparent : ele.LineColor.Value,
-                                        Limit = ele.Parameters[0] == null ? double.NaN : ele.Parameters[0].Value,
-                                    });
+                                // A band source is kept only when both its first parameter and its
+                                // line colour are present, so the Transparent and NaN fallbacks in the
+                                // initializer below are reached only if this check changes.
+                                if (ele.Parameters[0] != null && ele.LineColor != null)
+                                {
+                                    bandGauge.BandRangeCollection.Add(new BandRange
+                                        {
+                                            Name = ele.Name,
+                                            Color = ele.LineColor == null ? Colors.Transparent : ele.LineColor.Value,
+                                            Limit = ele.Parameters[0] == null ? double.NaN : ele.Parameters[0].Value,
+                                        });
+                                }
                             }
                         }
+                        bandGauge.DrawRangeIndicator();
+                        bandGauge.UpdateLayout();
                     }
-                    _Gauge?.DrawRangeIndicator();
-                    _Gauge?.UpdateLayout();
                 }
 
                 foreach (var gauge in _GaugeList)
@@ -201,8 +207,8 @@ namespace Fdi.Ui.View.Charts
         
         /// <summary>
         /// Builds one gauge per vertical axis group, placing them side by side in the uniform grid.
-        /// _Gauge ends up holding the last gauge built, and the later refresh and band logic works
-        /// on that instance.
+        /// _Gauge ends up holding the last gauge built; the band logic of a refresh works on each
+        /// gauge of _GaugeList with its own group.
         /// </summary>
         private void InitializeChart()
         {
@@ -431,7 +437,7 @@ namespace Fdi.Ui.View.Charts
                 }
                 else
                 {
-                    if (double.TryParse(chartParameterViewModel.Value.ToString(), System.Globalization.NumberStyles.Any, _viewModel.CurrentCulture, out var data))
+                    if (double.TryParse(chartParameterViewModel.Value.ToString(_viewModel.CurrentCulture), System.Globalization.NumberStyles.Any, _viewModel.CurrentCulture, out var data))
                     {
                         return data;
                     }
@@ -691,6 +697,11 @@ namespace Fdi.Ui.View.Charts
         
         private void UninitializeChart()
         {
+            // InitializeChart subscribes to the axes again on each build.
+            foreach (var source in _viewModel.Sources.Where(chartSource => chartSource.VerticalAxis != null))
+            {
+                ((System.ComponentModel.INotifyPropertyChanged)source.VerticalAxis).PropertyChanged -= AxisPropertyChanged;
+            }
             if (_LegendItems != null)
             {
                 _LegendItems.ItemsSource = null;
@@ -729,7 +740,7 @@ namespace Fdi.Ui.View.Charts
                 _viewModel.Dispose();
             }
             if (_Gauge != null) { _Gauge.Dispose(); _Gauge = null; }
-            if (_GaugeList != null) { _GaugeList.Clear(); _GaugeList = null; }
+            if (_GaugeList != null) { _GaugeList.ForEach(gauge => gauge.Dispose()); _GaugeList.Clear(); _GaugeList = null; }
             if (_CustomNeedleCollection != null) { _CustomNeedleCollection.Clear(); _CustomNeedleCollection = null; }
             _LegendItems = null;
             disposed = true;

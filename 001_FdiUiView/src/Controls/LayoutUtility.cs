@@ -236,7 +236,7 @@ namespace Fdi.Ui.View.Controls
                         foreach (var enumerationItemT in enumeration.Enumerations)
                         {
                             var width = this.MeasureString(enumerationItemT.Label).Width;
-                            if (this._inputFieldWidth < width)
+                            if (this._inputFieldWidth < width + 30)
                             {
                                 this._inputFieldWidth = this._defaultFieldWidth = width + 30;
                             }

@@ -262,10 +262,10 @@ namespace Fdi.Ui.View.Controls
                 if (rowinfoList.Count != 0)
                 {
                     // The row of greatest width gives the minimum: its widest single-span cell in
-                    // column 0. If the screen width is not larger than that, every row is left
-                    // unchanged.
+                    // column 0. If the screen width is not larger than that, or that row has no such
+                    // cell, every row is left unchanged.
                     RowInfo maxrowitem = rowinfoList.Where(r => r.Width == rowinfoList.Max(rw => rw.Width)).FirstOrDefault();
-                    double minwidth = maxrowitem.Cells.Where(c => c.ColumnNumber == 0 && c.ColumnSpan == 1).ToList().Max(c => c.TotalWidth);
+                    double minwidth = maxrowitem.Cells.Where(c => c.ColumnNumber == 0 && c.ColumnSpan == 1).Select(c => c.TotalWidth).DefaultIfEmpty(maxwidth).Max();
                     rowinfoList.ForEach(rowItem =>
                     {
                         if (maxwidth <= minwidth)

@@ -284,6 +284,7 @@ namespace Fdi.Ui.View.Controls
         availableSize.Width = _newDesiredWidth.Value;
         _newDesiredWidth = null;
       }
+      _measuredWidth = availableSize.Width;
 
       CalculateRowAndColumnLayout(out _rowAndColumnLayouts, out _calculatedNumberOfColumns);
 
@@ -449,8 +450,9 @@ namespace Fdi.Ui.View.Controls
       }
 
       // For a stretched canvas, a final width that differs from the measured width triggers a new
-      // measure at that width. Arranging waits for that pass.
-      if (Math.Abs(DesiredSize.Width - finalSize.Width) > FloatCompareEpsilon && _layoutSettings.CanvasAlignment == HorizontalAlignment.Stretch)
+      // measure at that width, unless the last measure already laid out for it (the content can be
+      // wider than the width on offer). Arranging waits for that pass.
+      if (Math.Abs(DesiredSize.Width - finalSize.Width) > FloatCompareEpsilon && Math.Abs(_measuredWidth - finalSize.Width) > FloatCompareEpsilon && _layoutSettings.CanvasAlignment == HorizontalAlignment.Stretch)
       {
         _newDesiredWidth = finalSize.Width;
         InvalidateMeasure();
@@ -1078,6 +1080,8 @@ namespace Fdi.Ui.View.Controls
     private const double FloatCompareEpsilon = 1E-10;
 
     private double? _newDesiredWidth;
+
+    private double _measuredWidth;
 
     private bool _suppressLayouting;
 

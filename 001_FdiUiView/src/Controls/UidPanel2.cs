@@ -31,6 +31,7 @@ namespace Fdi.Ui.View.Controls
         private OptimizeRowAndColumnLayout[] _rowAndColumnLayouts;
         private int _calculatedNumberOfColumns;
         private double? _newDesiredWidth = null;
+        private double _measuredWidth;
         private const double FloatCompareEpsilon = 0.0000000001d;
         private bool _suppressLayouting = false;
 
@@ -189,6 +190,7 @@ namespace Fdi.Ui.View.Controls
                 availableSize.Width = _newDesiredWidth.Value;
                 _newDesiredWidth = null;
             }
+            _measuredWidth = availableSize.Width;
 
             // Runs on every measure pass: it rebuilds the per-child layout records and the column
             // count before any child is measured, so the loop below always uses the current child
@@ -306,9 +308,10 @@ namespace Fdi.Ui.View.Controls
                 return finalSize;
             }
             // Under Stretch alignment a final width that differs from the desired width by more
-            // than the epsilon starts a new measure at that width. This pass arranges nothing, and
-            // the next MeasureOverride takes the width from _newDesiredWidth.
-            if ((Math.Abs(DesiredSize.Width - finalSize.Width) > FloatCompareEpsilon) && (_layoutSettings.CanvasAlignment == HorizontalAlignment.Stretch))
+            // than the epsilon starts a new measure at that width, unless the last measure already
+            // laid out for it (the widest row can be wider than the width on offer). This pass
+            // arranges nothing, and the next MeasureOverride takes the width from _newDesiredWidth.
+            if ((Math.Abs(DesiredSize.Width - finalSize.Width) > FloatCompareEpsilon) && (Math.Abs(_measuredWidth - finalSize.Width) > FloatCompareEpsilon) && (_layoutSettings.CanvasAlignment == HorizontalAlignment.Stretch))
             {
                 // relayout, if we will get our desired size
                 _newDesiredWidth = finalSize.Width;

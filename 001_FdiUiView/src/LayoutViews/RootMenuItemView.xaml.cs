@@ -118,6 +118,7 @@ namespace Fdi.Ui.View.LayoutViews
 		protected override void OnSelected(RoutedEventArgs e)
 		{
 			_viewModel.ItemSelected();
+			base.OnSelected(e);
 		}
 
 	}
