@@ -114,6 +114,7 @@ namespace Tests.Ui
             Assert.NotNull(value);
             viewModel.ParseValue("-1", out mismatch, out outOfRange);
             Assert.True(mismatch);
+            Assert.False(outOfRange);
         }
 
         [Fact]

@@ -212,9 +212,9 @@ namespace Fdi.Ui.ViewModel.Content
 			try
 			{
 				isTypeMismatch = false;
-				// Set in advance so an exception from a range helper is reported; the catch block
-				// resets both flags.
-				isOutOfRange = true;
+				// Only the parameter's RangeList check below sets it; a text that gives no value is
+				// a type mismatch alone.
+				isOutOfRange = false;
 
 				DateTime? newValue;
 

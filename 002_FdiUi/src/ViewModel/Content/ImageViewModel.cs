@@ -565,6 +565,7 @@ namespace Fdi.Ui.ViewModel.Content
             {
                 this.ImageSource = null;
                 this.AnimatedImageSource = null;
+                this._bitmap?.Dispose();
                 this._bitmap = null;
 
                 return;
@@ -573,9 +574,12 @@ namespace Fdi.Ui.ViewModel.Content
             try
             {
                 // The stream stays undisposed because GDI+ needs the source stream to remain open
-                // for the life of the Bitmap. Animated GIFs read frames from it later.
+                // for the life of the Bitmap. Animated GIFs read frames from it later. The previous
+                // bitmap is released once the new one is in place.
                 var ms = new MemoryStream(value);
+                var previousBitmap = this._bitmap;
                 this._bitmap = new Bitmap(ms);
+                previousBitmap?.Dispose();
 
                 // Two separate sources are created. ImageSource keeps the first frame, while
                 // AnimatedImageSource is replaced on every frame change.
@@ -854,9 +858,9 @@ namespace Fdi.Ui.ViewModel.Content
                     this.Label = readResults[0].Value?.Value?.ToString();
                 }
 
-                // Link is not re-checked here. A layout update that removes the link between read
-                // start and completion would throw at this point.
-                var action = this.uidImage.Link.Item as ActionT;
+                // A layout update may have removed the link between read start and completion; then
+                // no action runs.
+                var action = this.uidImage.Link?.Item as ActionT;
                 if (action is not null)
                 {
                     var wasUiEnabled = this._rendererState.IsUiEnabled;
