@@ -65,6 +65,14 @@ namespace Tests.DeviceUi
             Assert.False(apply.CanExecute(null));
             Assert.False(host.IsShowProgressView);
             Assert.Empty(log.Errors);
+
+            // The active context is cleared while the commit runs: the commit still ends on its context.
+            Write(context, 8);
+            context.Changed += () => host.EditContextManager.ActiveEditContext = null;
+            apply.Execute(null);
+            Assert.Equal(8, Read(device));
+            Assert.False(host.IsShowProgressView);
+            Assert.Empty(log.Errors);
         }
 
         [Fact]
@@ -88,6 +96,13 @@ namespace Tests.DeviceUi
             Assert.False(revert.CanExecute(null));
             Assert.Equal(1, Read(edited));
             Assert.False(host.IsShowProgressView);
+
+            Write(edited, 6);
+            edited.Changed += () => host.EditContextManager.ActiveEditContext = null;
+            revert.Execute(null);
+            Assert.Equal(1, Read(edited));
+            Assert.False(host.IsShowProgressView);
+            Assert.Empty(log.Errors);
         }
 
         [Fact]

@@ -192,19 +192,20 @@ namespace KGP5000HARTDTM.Ui.ViewModel
             _PackagePath = Path.Combine(_DtmInfo.AppDataPath, @"Package\");
 
             // An icon is only assigned when its file exists, so the header never points at a
-            // missing file.
-            if (File.Exists(string.Format(@"{0}{1}\Resources\Device.ico", _PackagePath, packageInfo.CatalogItem.PackageId)))
+            // missing file. Without a catalog item the package id is empty, and only icons right
+            // under Package\Resources are found.
+            if (File.Exists(string.Format(@"{0}{1}\Resources\Device.ico", _PackagePath, packageInfo?.CatalogItem?.PackageId)))
             {
-                IdentificationHeader.DeviceIcon = string.Format(@"{0}{1}\Resources\Device.ico", _PackagePath, packageInfo.CatalogItem.PackageId);
+                IdentificationHeader.DeviceIcon = string.Format(@"{0}{1}\Resources\Device.ico", _PackagePath, packageInfo?.CatalogItem?.PackageId);
             }
             // PNG takes priority over JPG, and at most one manufacturer icon is set.
-            if (File.Exists(string.Format(@"{0}{1}\Resources\Manufacturer.png", _PackagePath, packageInfo.CatalogItem.PackageId)))
+            if (File.Exists(string.Format(@"{0}{1}\Resources\Manufacturer.png", _PackagePath, packageInfo?.CatalogItem?.PackageId)))
             {
-                IdentificationHeader.ManufactureIcon = string.Format(@"{0}{1}\Resources\Manufacturer.png", _PackagePath, packageInfo.CatalogItem.PackageId);
+                IdentificationHeader.ManufactureIcon = string.Format(@"{0}{1}\Resources\Manufacturer.png", _PackagePath, packageInfo?.CatalogItem?.PackageId);
             }
-            else if (File.Exists(string.Format(@"{0}{1}\Resources\Manufacturer.jpg", _PackagePath, packageInfo.CatalogItem.PackageId)))
+            else if (File.Exists(string.Format(@"{0}{1}\Resources\Manufacturer.jpg", _PackagePath, packageInfo?.CatalogItem?.PackageId)))
             {
-                IdentificationHeader.ManufactureIcon = string.Format(@"{0}{1}\Resources\Manufacturer.jpg", _PackagePath, packageInfo.CatalogItem.PackageId);
+                IdentificationHeader.ManufactureIcon = string.Format(@"{0}{1}\Resources\Manufacturer.jpg", _PackagePath, packageInfo?.CatalogItem?.PackageId);
             }
             
 

@@ -257,8 +257,9 @@ namespace KGP5000HARTDTM.Ui.ViewModel
 
             if (_EditContextManager != null)
             {
-                // Each call adds the handler once more, so calling this method again after
-                // construction subscribes it a second time.
+                // Removed first, so calling this method again after construction keeps a single
+                // subscription, which Dispose removes.
+                _EditContextManager.ActiveEditContextChanged -= ActiveEditContextChanged;
                 _EditContextManager.ActiveEditContextChanged += ActiveEditContextChanged;
             }
         }

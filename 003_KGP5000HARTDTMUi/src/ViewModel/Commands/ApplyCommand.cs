@@ -110,21 +110,22 @@ namespace KGP5000HARTDTM.Ui.ViewModel.Commands
                 _Log.Error("ApplyCommand::Execute:not able to load editContext manager." + "EditContextManager is null");
                 return;
             }
+            var editContext = _activeEditContext;
 
             // The progress view is cleared on every path: in the callback's finally, or in the
             // catch if BeginCommit throws.
-            _activeEditContext.DeviceUiHostViewModel.IsShowProgressView = true;
+            editContext.DeviceUiHostViewModel.IsShowProgressView = true;
 
             try
             {
-                // The callback reads _activeEditContext when it runs, and that may not be the
-                // context the commit started on.
-                _activeEditContext.BeginCommit((asyncResult) => 
+                // The callback ends the commit on the context it started on, even if the active
+                // context has changed or the command was disposed meanwhile.
+                editContext.BeginCommit((asyncResult) => 
                 {
                     try
                     {
                         // Commit failures surface here. They are logged and not rethrown.
-                        _activeEditContext.EndCommit(asyncResult); 
+                        editContext.EndCommit(asyncResult); 
                     }
                     catch (Exception ex)
                     {
@@ -132,7 +133,7 @@ namespace KGP5000HARTDTM.Ui.ViewModel.Commands
                     }
                     finally
                     {
-                        _activeEditContext.DeviceUiHostViewModel.IsShowProgressView = false;
+                        editContext.DeviceUiHostViewModel.IsShowProgressView = false;
                     }
                 },
                 null);
@@ -140,7 +141,7 @@ namespace KGP5000HARTDTM.Ui.ViewModel.Commands
             catch (Exception ex)
             {
                 _Log.Error(string.Format("ApplyCommand::Execute:EditContext's BeginCommit is failed \n {0}", ex.ToString()));
-                _activeEditContext.DeviceUiHostViewModel.IsShowProgressView = false;
+                editContext.DeviceUiHostViewModel.IsShowProgressView = false;
             }
             _Log.Info("ApplyCommand (-)  Execute");
         }

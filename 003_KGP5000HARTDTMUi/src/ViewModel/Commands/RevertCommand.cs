@@ -106,22 +106,23 @@ namespace KGP5000HARTDTM.Ui.ViewModel.Commands
                 _Log.Error("RevertCommand::Execute:not able to load editContext manager." + "EditContextManager is null");
                 return;
             }
+            var editContext = _activeEditContext;
             // The progress view is cleared on every path: in the callback's finally, or in the
             // catch if BeginRevert throws.
-            _activeEditContext.DeviceUiHostViewModel.IsShowProgressView = true;
+            editContext.DeviceUiHostViewModel.IsShowProgressView = true;
 
 
             // Set Delegates for BeginRevert Method
             try
             {
-                // The callback reads _activeEditContext when it runs, and that may not be the
-                // context the revert started on.
-                _activeEditContext.BeginRevert((asyncResult) =>
+                // The callback ends the revert on the context it started on, even if the active
+                // context has changed or the command was disposed meanwhile.
+                editContext.BeginRevert((asyncResult) =>
                 {
                     try
                     {
                         // Revert failures surface here. They are logged and not rethrown.
-                        _activeEditContext.EndRevert(asyncResult);
+                        editContext.EndRevert(asyncResult);
                     }
                     catch (Exception ex)
                     {
@@ -129,7 +130,7 @@ namespace KGP5000HARTDTM.Ui.ViewModel.Commands
                     }
                     finally
                     {
-                        _activeEditContext.DeviceUiHostViewModel.IsShowProgressView = false;
+                        editContext.DeviceUiHostViewModel.IsShowProgressView = false;
                     }
                 },
                 null);
@@ -137,7 +138,7 @@ namespace KGP5000HARTDTM.Ui.ViewModel.Commands
             catch (Exception ex)
             {
                 _Log.Error(string.Format("RevertCommand::Execute:EditContext's BeginRevert is failed \n {0}", ex.ToString()));
-                _activeEditContext.DeviceUiHostViewModel.IsShowProgressView = false;
+                editContext.DeviceUiHostViewModel.IsShowProgressView = false;
             }
             _Log.Info("RevertCommand (-) Execute");
         }
