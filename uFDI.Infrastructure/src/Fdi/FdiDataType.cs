@@ -64,14 +64,12 @@ namespace Fdi
 
             try
             {
-                T copyData;
                 // Deserialization skips constructors, so ids keep their Guid. A member whose
                 // runtime type the serializer does not know throws SerializationException.
                 serializer1.WriteObject(memStream, this);
                 memStream.Seek(0, SeekOrigin.Begin);
                 // The cast throws if the runtime type is not T.
-                copyData = (T)serializer1.ReadObject(memStream);
-                return copyData;
+                return (T)serializer1.ReadObject(memStream);
             }
             finally
             {
