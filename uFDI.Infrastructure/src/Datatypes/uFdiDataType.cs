@@ -25,7 +25,7 @@ namespace uFDI.Infrastructure.Datatypes
             System.Reflection.PropertyInfo[] publicProperties = GetType().GetProperties();
             foreach (var currentProperty in publicProperties)
             {
-                var o = currentProperty.GetValue(this, null);
+                var propertyValue = currentProperty.GetValue(this, null);
                 var attr = currentProperty.GetCustomAttributes(false);
                 // Properties without attributes are skipped entirely, so they are never verified
                 // or required.
@@ -41,11 +41,11 @@ namespace uFDI.Infrastructure.Datatypes
                 IVerifiable verifiableObject;
                 // Nested verifiable members are checked recursively, so one bad inner field fails
                 // the whole object.
-                if ((verifiableObject = o as IVerifiable) != null)
+                if ((verifiableObject = propertyValue as IVerifiable) != null)
                 {
                     verifiableObject.Verify();
                 }
-                else if (o == null)
+                else if (propertyValue == null)
                 {	// Handle if null
                     if (dataMemberAttr != null && dataMemberAttr.IsRequired)
                         throw new VerifyException(currentProperty.Name + " property is required, but null!");
