@@ -38,9 +38,9 @@ namespace uFDI.Infrastructure.Datatypes
         {
             bool isEqual = false;
             BaseId<T> bi = obj as BaseId<T>;
-            // Comparing against a typed null routes through the overloaded operator, which returns
+            // Comparing against null routes through the overloaded operator, which returns
             // false when the cast above failed.
-            if ((null as BaseId<T>) != bi ) {
+            if (bi != null) {
                 isEqual = bi.Id == this.Id;                
             }
             return isEqual; 
