@@ -25,10 +25,10 @@ namespace Fdi.Ui.ViewModel.Content
         /// Initializes a new instance of the <see cref="TextViewModel"/> class.
         /// </summary>
         /// <param name="uidText">Uid text.</param>
-        /// <param name="rendereState">Renderer object to manage UI access.</param>
+        /// <param name="rendererState">Renderer object to manage UI access.</param>
         /// <param name="parentViewModel">viewModel corresponding to the parent content</param>
-        internal TextViewModel(string uidText, IUidRendererState rendereState, LayoutViewModelBase parentViewModel)
-            : base(rendereState)
+        internal TextViewModel(string uidText, IUidRendererState rendererState, LayoutViewModelBase parentViewModel)
+            : base(rendererState)
         {
             // Plain text has no data subscription. It is shown through the base Label and never
             // updates.
