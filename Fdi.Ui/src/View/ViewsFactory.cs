@@ -22,7 +22,7 @@ namespace Fdi.Ui.View
     /// </summary>
     public abstract class ViewsFactory : IDisposable
     {
-        public abstract void SetLocalizedResources(LocalizedResources localizesResources, CultureInfo currentCulture);
+        public abstract void SetLocalizedResources(LocalizedResources localizedResources, CultureInfo currentCulture);
 
         public abstract FrameworkElement CreateRootMenuView(ViewModel.IRootMenuViewModel viewModel);
 
