@@ -25,7 +25,7 @@ namespace Fdi.Ui.View.Charts
         private readonly IChartViewModel _viewModel;
 
         private int _defaultLineColorIndex;
-        private readonly List<ChartSeriesDataItem> _LegendItemsorce = new List<ChartSeriesDataItem>();
+        private readonly List<ChartSeriesDataItem> _LegendItemsSource = new List<ChartSeriesDataItem>();
         private bool _initialized;
         private bool disposed;
         private CircularGaugeControl _Gauge = null;
@@ -166,7 +166,7 @@ namespace Fdi.Ui.View.Charts
                             if (gaugeSource.Tag != null)
                             {
 
-                                var val = gauge.Tag as ObservableCollection<CustomTuple<Path, PointerValues>>;
+                                var gaugeNeedles = gauge.Tag as ObservableCollection<CustomTuple<Path, PointerValues>>;
 
                                 foreach (var param in gaugeSource.Parameters)
                                 {
@@ -174,7 +174,7 @@ namespace Fdi.Ui.View.Charts
                                     // parameter's node path, which is also the name given to each
                                     // needle in AddDataLine and AddLimitLine. A path with fewer
                                     // than three '/'-separated segments throws here.
-                                    var Match = val.Where(whr => whr.Item1.Name == param.NodePath.Split('/')[2]).ToList();
+                                    var Match = gaugeNeedles.Where(whr => whr.Item1.Name == param.NodePath.Split('/')[2]).ToList();
                                     if (Match != null)
                                     {
                                         foreach (var item in Match)
@@ -271,7 +271,7 @@ namespace Fdi.Ui.View.Charts
                         // The first source in the group names the gauge. Every group created by
                         // GroupSourcesByAxis holds at least one source.
                         _Gauge.Name = item.Item2[0]?.Name;
-                        BuildGuageScale(item.Item1);
+                        BuildGaugeScale(item.Item1);
                         gaugePanel.Children.Add(gaugeHeader);
                         gaugePanel.Children.Add(_Gauge);
                         Grid.SetRow(gaugeHeader, 0);
@@ -343,14 +343,14 @@ namespace Fdi.Ui.View.Charts
                 // index to 0.
                 var lineColorBrush = Palette.GetLineColor(gaugeSource.LineColor, ref _defaultLineColorIndex);
                 var item = new ChartSeriesDataItem(gaugeSource, parameter, lineColorBrush, true, fontSize);
-                var sff = OnCreateShape(lineColorBrush, gaugeSource);
-                sff.ToolTip = item?.Label + "\n" + item?.Help;
-                sff.Name = parameter.NodePath.Split('/')[2];
+                var needle = OnCreateShape(lineColorBrush, gaugeSource);
+                needle.ToolTip = item?.Label + "\n" + item?.Help;
+                needle.Name = parameter.NodePath.Split('/')[2];
                 var valueBinding = new Binding { Source = item, Path = new PropertyPath(nameof(ChartSeriesDataItem.ValueVisibility)) };
-                sff.SetBinding(VisibilityProperty, valueBinding);
+                needle.SetBinding(VisibilityProperty, valueBinding);
                 // Needles start at NaN until the first refresh assigns them a value.
-                CollectionNeedle.Add(new CustomTuple<Path, PointerValues>(sff, new PointerValues(double.NaN, double.NaN)));
-                _LegendItemsorce.Add(item);
+                CollectionNeedle.Add(new CustomTuple<Path, PointerValues>(needle, new PointerValues(double.NaN, double.NaN)));
+                _LegendItemsSource.Add(item);
             }
         }
 
@@ -386,11 +386,11 @@ namespace Fdi.Ui.View.Charts
             TransformGroup transformGroup = new TransformGroup();
             RotateTransform rotateTransform1 = new RotateTransform();
 
-            TranslateTransform tranlateTransform = new TranslateTransform();
-            tranlateTransform.X = pLenght / 2;
+            TranslateTransform translateTransform = new TranslateTransform();
+            translateTransform.X = pLenght / 2;
 
             transformGroup.Children.Add(rotateTransform1);
-            transformGroup.Children.Add(tranlateTransform);
+            transformGroup.Children.Add(translateTransform);
             return transformGroup;
         }
 
@@ -403,10 +403,10 @@ namespace Fdi.Ui.View.Charts
                 var lineColorBrush = Palette.GetLineColor(gaugeSource.LineColor, ref _defaultLineColorIndex);
                 var item = new ChartSeriesDataItem(gaugeSource, parameter, lineColorBrush, true, fontSize);
 
-                var sff = OnCreateShape(Brushes.Transparent, gaugeSource);
-                sff.ToolTip = item?.Label + "\n" + item?.Help;
-                sff.Name = parameter.NodePath.Split('/')[2];
-                CollectionNeedle.Add(new CustomTuple<Path, PointerValues>(sff, new PointerValues(double.NaN, double.NaN)));
+                var needle = OnCreateShape(Brushes.Transparent, gaugeSource);
+                needle.ToolTip = item?.Label + "\n" + item?.Help;
+                needle.Name = parameter.NodePath.Split('/')[2];
+                CollectionNeedle.Add(new CustomTuple<Path, PointerValues>(needle, new PointerValues(double.NaN, double.NaN)));
                 // Limit lines add their bands straight onto the gauge being built.
                 // OnChartRefreshed later compares these bands against its own list by name, limit
                 // and colour.
@@ -417,7 +417,7 @@ namespace Fdi.Ui.View.Charts
                     Limit = parameter.Value,
                 });
                 gauge.UpdateLayout();
-                _LegendItemsorce.Add(item);
+                _LegendItemsSource.Add(item);
             }
         }
 
@@ -512,7 +512,7 @@ namespace Fdi.Ui.View.Charts
             return gauge;
         }
 
-        private void BuildGuageScale(IAxisViewModel axis)
+        private void BuildGaugeScale(IAxisViewModel axis)
         {
 
             // The scale is set only for a valid range where the minimum is at most the maximum.
@@ -662,7 +662,7 @@ namespace Fdi.Ui.View.Charts
             if (_LegendItems == null)
                 return;
             _LegendItems.Margin = new Thickness(2, 8, 2, 0);
-            _LegendItems.ItemsSource = _LegendItemsorce;
+            _LegendItems.ItemsSource = _LegendItemsSource;
             if (numberOfColumnsRequired == 1)
             {
                 _LegendItems.HorizontalAlignment = HorizontalAlignment.Left;
@@ -711,11 +711,11 @@ namespace Fdi.Ui.View.Charts
 
             // Legend items are disposed before the list is cleared, so both the legend and the
             // needle bindings stop referring to them.
-            foreach (var chartSeriesDataItem in _LegendItemsorce)
+            foreach (var chartSeriesDataItem in _LegendItemsSource)
             {
                 chartSeriesDataItem.Dispose();
             }
-            _LegendItemsorce?.Clear();
+            _LegendItemsSource?.Clear();
             if (disposed) { Dispose(); }
             // _Gauge is cleared as well, so OnChartRefreshed does nothing until the next
             // InitializeChart runs.
