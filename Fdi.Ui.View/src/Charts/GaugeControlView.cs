@@ -227,7 +227,7 @@ namespace Fdi.Ui.View.Charts
                     CollectionNeedle = new ObservableCollection<CustomTuple<Path, PointerValues>>();
                     // Changes to the axis units, minimum or maximum clear the current gauge's
                     // bands, so the next refresh finds a count mismatch and rebuilds them.
-                    if (item.Item1 != null) { ((System.ComponentModel.INotifyPropertyChanged)item.Item1).PropertyChanged += AxisPropertyChanged; }
+                    if (item.Item1 != null) { item.Item1.PropertyChanged += AxisPropertyChanged; }
                     var gaugePanel = CreateGaugePanel();
                     var gaugeHeader = CreateGaugeHeader(item, sources.Count());
                     if (!String.IsNullOrEmpty(gaugeHeader.Text))
@@ -381,13 +381,11 @@ namespace Fdi.Ui.View.Charts
 
         private Transform OnLoadtransform(double value)
         {
-            var pLenght = (double)value;
-
             TransformGroup transformGroup = new TransformGroup();
             RotateTransform rotateTransform1 = new RotateTransform();
 
             TranslateTransform translateTransform = new TranslateTransform();
-            translateTransform.X = pLenght / 2;
+            translateTransform.X = value / 2;
 
             transformGroup.Children.Add(rotateTransform1);
             transformGroup.Children.Add(translateTransform);
@@ -526,7 +524,6 @@ namespace Fdi.Ui.View.Charts
                    (minValue <= 0 ? 0.1 : minValue);
                 _Gauge.MaxValue = axis.Linear ? maxValue :
                     (maxValue <= 0 ? 0.1 : maxValue);
-                if (!axis.Linear) { var ss = Math.Log10(_Gauge.MaxValue); }
                 if (!axis.Linear)
                 {
                     return;
@@ -700,7 +697,7 @@ namespace Fdi.Ui.View.Charts
             // InitializeChart subscribes to the axes again on each build.
             foreach (var source in _viewModel.Sources.Where(chartSource => chartSource.VerticalAxis != null))
             {
-                ((System.ComponentModel.INotifyPropertyChanged)source.VerticalAxis).PropertyChanged -= AxisPropertyChanged;
+                source.VerticalAxis.PropertyChanged -= AxisPropertyChanged;
             }
             if (_LegendItems != null)
             {
