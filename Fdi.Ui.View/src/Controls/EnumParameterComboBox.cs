@@ -18,7 +18,7 @@ namespace Fdi.Ui.View.Controls
         /// Set just before the control resets SelectedItem itself, so the SelectionChanged that
         /// reset raises passes straight to the base.
         /// </summary>
-        bool _cancellingSeletion;
+        bool _cancellingSelection;
 
         public EnumParameterComboBox()
         {
@@ -56,9 +56,9 @@ namespace Fdi.Ui.View.Controls
 
         protected override void OnSelectionChanged(SelectionChangedEventArgs e)
         {
-            if (_cancellingSeletion)
+            if (_cancellingSelection)
             {
-                _cancellingSeletion = false;
+                _cancellingSelection = false;
                 base.OnSelectionChanged(e);
                 return;
             }
@@ -88,7 +88,7 @@ namespace Fdi.Ui.View.Controls
                                        ? e.RemovedItems[0]
                                        : null;
 
-                    _cancellingSeletion = true;
+                    _cancellingSelection = true;
 
                     // With no removed item, oldValue is null and the selection is cleared.
                     // SetCurrentValue keeps the SelectedItem binding, which a local value would replace.

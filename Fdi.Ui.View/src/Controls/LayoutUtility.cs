@@ -156,7 +156,7 @@ namespace Fdi.Ui.View.Controls
 
         public int ColumnSpan { get { return _columnSpan; } }
 
-        public ControlTypes ControType { get { return _controlTypes; } }
+        public ControlTypes ControlType { get { return _controlTypes; } }
 
         public int GroupBoxLevel { get { return _GroupBoxLevel; } set { _GroupBoxLevel = value; } }
 
@@ -191,7 +191,7 @@ namespace Fdi.Ui.View.Controls
         /// For groups, the widest child row stands in for the input field; other controls give the
         /// same sum as TotalWidth without the extras.
         /// </summary>
-        public double AbsoulteWidth
+        public double AbsoluteWidth
         {
             get
             {

@@ -51,7 +51,7 @@ namespace Fdi.Ui.View.Controls
             IsEmptyColumnExist = false;
         }
 
-        internal void UpdateMaxmumColumnWidth(int columnCount, double maxWidth)
+        internal void UpdateMaximumColumnWidth(int columnCount, double maxWidth)
         {
             double totalvalue = 0;
             if(MaxColumnWidthList.TryGetValue(columnCount,out totalvalue))
@@ -130,17 +130,17 @@ namespace Fdi.Ui.View.Controls
                 var rowCollection = Cells.Where(whr => whr.ColumnNumber.Equals(column));
                 if (rowCollection != null && rowCollection.Count() > 0)
                 {
-                    var groupBoxCells = rowCollection.Where(c => c.ControType == ControlTypes.Group).ToList();
+                    var groupBoxCells = rowCollection.Where(c => c.ControlType == ControlTypes.Group).ToList();
                     if (groupBoxCells != null && groupBoxCells.Count > 0)
                     {
                         // A group box adds one gutter per spanned column plus one around the
                         // widest cell in that column.
                         int colspan = groupBoxCells.Max(c => c.ColumnSpan) + 1;
-                        width += rowCollection.Max(item => item.AbsoulteWidth) + (colspan * _uidLayoutSetting.Gutter);
+                        width += rowCollection.Max(item => item.AbsoluteWidth) + (colspan * _uidLayoutSetting.Gutter);
                     }
                     else
                     {
-                        width += rowCollection.Max(item => item.AbsoulteWidth);
+                        width += rowCollection.Max(item => item.AbsoluteWidth);
                     }
                 }
             }
@@ -201,10 +201,10 @@ namespace Fdi.Ui.View.Controls
                     //process the single GroupBox row , Such that the child items of the groupbox can take maximum space.
                     if (Cells.ToList().TrueForAll(c => c.Child is GroupView))
                     {
-                        var gourpBoxChilden = Cells.Where(whr => whr.Child is GroupView).ToList();
-                        if (gourpBoxChilden != null && gourpBoxChilden.Count() > 0)
+                        var groupBoxChildren = Cells.Where(whr => whr.Child is GroupView).ToList();
+                        if (groupBoxChildren != null && groupBoxChildren.Count() > 0)
                         {
-                            foreach (var gItem in gourpBoxChilden)
+                            foreach (var gItem in groupBoxChildren)
                             {
                                 var groupView = gItem.Child as GroupView;
                                 if (groupView != null)

@@ -109,11 +109,11 @@ namespace Fdi.Ui.View.Controls
                                 // unchanged. These types are listed first so that the
                                 // single-control BitEnumerationItem rule below never applies to
                                 // them.
-                                if (control.ControType == ControlTypes.GraphT || control.ControType == ControlTypes.Group || control.ControType == ControlTypes.Datagrid || control.ControType == ControlTypes.ChartT)
+                                if (control.ControlType == ControlTypes.GraphT || control.ControlType == ControlTypes.Group || control.ControlType == ControlTypes.Datagrid || control.ControlType == ControlTypes.ChartT)
                                 {
                                     control.UpdateWidth(labelWidth, inputFieldWidth, unitWidth, statusWidth);
                                 }
-                                else if (controlInformation.Count == 1 && control.ControType == ControlTypes.BitEnumerationItemT)
+                                else if (controlInformation.Count == 1 && control.ControlType == ControlTypes.BitEnumerationItemT)
                                 {
                                     // If BitEnumerationItem control is present alone in column, then increase input field width
                                     inputFieldWidth = inputFieldWidth > control.LabelWidth ? inputFieldWidth : control.LabelWidth + 18;
@@ -298,7 +298,7 @@ namespace Fdi.Ui.View.Controls
                         {
                             if (rowItem != null)
                             {
-                                if (rowItem.Cells.ToList().TrueForAll(c => c.ControType == ControlTypes.ChartT || (rowItem.Cells.ToList().TrueForAll(a => a.ControType == ControlTypes.GraphT || a.ControType == ControlTypes.Datagrid) && rowItem.Cells.ToList().TrueForAll(x => x.ColumnNumber == 0))))
+                                if (rowItem.Cells.ToList().TrueForAll(c => c.ControlType == ControlTypes.ChartT || (rowItem.Cells.ToList().TrueForAll(a => a.ControlType == ControlTypes.GraphT || a.ControlType == ControlTypes.Datagrid) && rowItem.Cells.ToList().TrueForAll(x => x.ColumnNumber == 0))))
                                 {
                                     // The width is taken across all rows, not only the rows in
                                     // this column group, so advanced controls fill the widest row.
@@ -306,7 +306,7 @@ namespace Fdi.Ui.View.Controls
                                     this.ExecuteAcrossColumnRuleForAdvancedControls(rowItem, maxrowwidth);
                                 }
 
-                                if (rowItem.Cells.ToList().TrueForAll(c => c.ControType == ControlTypes.Label) && rowItem.Cells.ToList().TrueForAll(a => a.ColumnNumber == 0))
+                                if (rowItem.Cells.ToList().TrueForAll(c => c.ControlType == ControlTypes.Label) && rowItem.Cells.ToList().TrueForAll(a => a.ColumnNumber == 0))
                                 {
                                     List<RowInfo> peerControls = rowinfoList.Where(r => r != rowItem).ToList<RowInfo>();
                                     this.ExecuteAcrossColumnRuleForBasicControls(rowItem, peerControls);
@@ -321,16 +321,16 @@ namespace Fdi.Ui.View.Controls
         /// <summary>
         /// Defines the width adjustment based on across columns for basic controls like input,output,status etc.
         /// </summary>
-        /// <param name="rowItemToBeStreched">The rowItemToBeStreched<see cref="RowInfo" /></param>
+        /// <param name="rowItemToBeStretched">The rowItemToBeStretched<see cref="RowInfo" /></param>
         /// <param name="matchingRows">The matchingRows<see cref="List{RowInfo}" /></param>
-        private void ExecuteAcrossColumnRuleForBasicControls(RowInfo rowItemToBeStreched, List<RowInfo> matchingRows)
+        private void ExecuteAcrossColumnRuleForBasicControls(RowInfo rowItemToBeStretched, List<RowInfo> matchingRows)
         {
-            if (matchingRows == null || rowItemToBeStreched == null)
+            if (matchingRows == null || rowItemToBeStretched == null)
             {
                 return;
             }
 
-            foreach (ControlInformation control in rowItemToBeStreched.Cells)
+            foreach (ControlInformation control in rowItemToBeStretched.Cells)
             {
                 double maxwidth = 0;
                 double labelWidth = 0;
@@ -623,7 +623,7 @@ namespace Fdi.Ui.View.Controls
                     if (controls != null && controls.Count() > 0)
                     {
                         double maxwidth = controls.Max(c => c.TotalWidth);
-                        rows.UpdateMaxmumColumnWidth(index, maxwidth);
+                        rows.UpdateMaximumColumnWidth(index, maxwidth);
                     }
                 }
             }
@@ -711,7 +711,7 @@ namespace Fdi.Ui.View.Controls
                 // This mirrors the advanced-control test in UpdateActualSizeForAcrossColumn,
                 // extended with Label and a minimum of two cells. Rows like these block a
                 // resize-width update.
-                if (!this.Any(r => r.Cells.ToList().TrueForAll(c => c.ControType == ControlTypes.ChartT || (r.Cells.ToList().TrueForAll(b => b.ControType == ControlTypes.GraphT || b.ControType == ControlTypes.Label || b.ControType == ControlTypes.Datagrid) && r.Cells.Count > 1 && r.Cells.ToList().TrueForAll(k => k.ColumnNumber == 0)))))
+                if (!this.Any(r => r.Cells.ToList().TrueForAll(c => c.ControlType == ControlTypes.ChartT || (r.Cells.ToList().TrueForAll(b => b.ControlType == ControlTypes.GraphT || b.ControlType == ControlTypes.Label || b.ControlType == ControlTypes.Datagrid) && r.Cells.Count > 1 && r.Cells.ToList().TrueForAll(k => k.ColumnNumber == 0)))))
                 {
                     return true;
                 }

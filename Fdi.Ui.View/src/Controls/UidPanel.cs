@@ -263,7 +263,7 @@ namespace Fdi.Ui.View.Controls
     /// Runs the same row and column pass as MeasureOverride but leaves the cached layouts and
     /// ColumnCount untouched.
     /// </summary>
-    public int CaculateColumnCount()
+    public int CalculateColumnCount()
     {
       RowAndColumnLayout[] layouts;
       int numberOfColumns;
@@ -408,24 +408,24 @@ namespace Fdi.Ui.View.Controls
     /// fixed 26 per unit. Everything else uses HeightUnit. Example: 3 units with a gap of 4 give 3
     /// * 26 + 2 * 4 = 86.
     /// </summary>
-    private double HeightFromHeightUnits(int heightUnits, UIElement uielemnet)
+    private double HeightFromHeightUnits(int heightUnits, UIElement uiElement)
     {
       if (heightUnits == 0)
         return 0;
 
-      if (uielemnet is GaugeControlView)
+      if (uiElement is GaugeControlView)
         return heightUnits * 26 + (heightUnits - 1) * GapBetweenColumnItems;
 
-      if (uielemnet is BarChart)
+      if (uiElement is BarChart)
         return heightUnits * 26 + (heightUnits - 1) * GapBetweenColumnItems;
 
-      if (uielemnet is AxisLineChart)
+      if (uiElement is AxisLineChart)
         return heightUnits * 26 + (heightUnits - 1) * GapBetweenColumnItems;
 
-      if (uielemnet is Button)
+      if (uiElement is Button)
         return heightUnits * 26 + (heightUnits - 1) * GapBetweenColumnItems;
 
-      if (uielemnet is GraphView)
+      if (uiElement is GraphView)
         return heightUnits * 26 + (heightUnits - 1) * GapBetweenColumnItems;
 
       

@@ -463,7 +463,7 @@ namespace Fdi.Ui.View.Controls
         {
             layouts = new OptimizeRowAndColumnLayout[Children.Count];
             numberOfColumns = 1;
-            var columnsInCurrentShout = 0;
+            var currentColumn = 0;
             var row = 0;
             var childrenIndex = 0;
             // Marks the element that follows a full-row element, so that the element is flagged as
@@ -481,18 +481,18 @@ namespace Fdi.Ui.View.Controls
                     if (uidBreak.Type == BreakType.RowBreak)
                     {
                         layouts[childrenIndex++] = new OptimizeRowAndColumnLayout(objectChild, 0, 0, null, true, false, row);
-                        columnsInCurrentShout = 0;
+                        currentColumn = 0;
                         row++;
                     }
                     else
                     {
-                        ++columnsInCurrentShout;
+                        ++currentColumn;
                         // A column break takes the column it has just moved to, so the panel needs
                         // at least one more column than that index. A break into column 2 makes
                         // numberOfColumns at least 3.
-                        layouts[childrenIndex++] = new OptimizeRowAndColumnLayout(objectChild, 0, columnsInCurrentShout, null, currentCallIsColumnBreak, true, row);
-                        if (numberOfColumns < columnsInCurrentShout + 1)
-                            numberOfColumns = columnsInCurrentShout + 1;
+                        layouts[childrenIndex++] = new OptimizeRowAndColumnLayout(objectChild, 0, currentColumn, null, currentCallIsColumnBreak, true, row);
+                        if (numberOfColumns < currentColumn + 1)
+                            numberOfColumns = currentColumn + 1;
                     }
                 }
                 else
@@ -500,7 +500,7 @@ namespace Fdi.Ui.View.Controls
                     var child = objectChild as UIElement;
                     if (child == null)
                     {
-                        layouts[childrenIndex++] = new OptimizeRowAndColumnLayout(objectChild, null, columnsInCurrentShout, null, false, false, row);
+                        layouts[childrenIndex++] = new OptimizeRowAndColumnLayout(objectChild, null, currentColumn, null, false, false, row);
                     }
                     else
                     {
@@ -536,19 +536,19 @@ namespace Fdi.Ui.View.Controls
                         // If we haven't found any valid layout for our child, put it in its own row
                         if (columns == null || spanRow)
                         {
-                            layouts[childrenIndex++] = new OptimizeRowAndColumnLayout(objectChild, heightInUnits, columnsInCurrentShout, null, true, false, row);
-                            columnsInCurrentShout = 0;
+                            layouts[childrenIndex++] = new OptimizeRowAndColumnLayout(objectChild, heightInUnits, currentColumn, null, true, false, row);
+                            currentColumn = 0;
                             nextCallIsColumnBreak = true;
                         }
                         else
                         {
-                            layouts[childrenIndex++] = new OptimizeRowAndColumnLayout(objectChild, heightInUnits, columnsInCurrentShout, columns, currentCallIsColumnBreak, false, row);
+                            layouts[childrenIndex++] = new OptimizeRowAndColumnLayout(objectChild, heightInUnits, currentColumn, columns, currentCallIsColumnBreak, false, row);
                         }
 
                         // The overall column count grows to cover the furthest column any spanned
                         // element reaches. An element at column 1 with span 3 needs 4 columns.
-                        if (columns != null && numberOfColumns < columnsInCurrentShout + columns.Value)
-                            numberOfColumns = columnsInCurrentShout + columns.Value;
+                        if (columns != null && numberOfColumns < currentColumn + columns.Value)
+                            numberOfColumns = currentColumn + columns.Value;
                     }
                 }
             }
