@@ -224,8 +224,8 @@ namespace Fdi.Ui.View.Controls
                 }
                 if (rowData != null && rowData.Count() != 0)
                 {
-                    labelWidth += rowData.Max(item => item.UnitWidth);
-                    unitWidth += rowData.Max(item => item.LabelWidth);
+                    unitWidth += rowData.Max(item => item.UnitWidth);
+                    labelWidth += rowData.Max(item => item.LabelWidth);
                     statusIconWidth += rowData.Max(item => item.StatusIconWidth);
                     controlList.AddRange(rowData);
                 }
@@ -243,8 +243,8 @@ namespace Fdi.Ui.View.Controls
                 double unitSpan = maxWidth / (ColumnCount + 1);
                 foreach (var item in controlList)
                 {
-                    double columnSpan = unitSpan * item.ColumnSpan;
-                    item.UpdateWidth(item.LabelWidth, columnSpan, item.UnitWidth, item.StatusIconWidth);
+                    double inputFieldWidth = unitSpan * item.ColumnSpan;
+                    item.UpdateWidth(item.LabelWidth, inputFieldWidth, item.UnitWidth, item.StatusIconWidth);
                 }
             }
         }
@@ -332,8 +332,8 @@ namespace Fdi.Ui.View.Controls
                 {
                     // The share is added on top of each cell's current input field width, so
                     // repeated calls keep adding to it.
-                    double columnSpan = item.InputFieldWidth + (unitSpan * item.ColumnSpan);                    
-                    item.UpdateInputFieldWidth(columnSpan);
+                    double inputFieldWidth = item.InputFieldWidth + (unitSpan * item.ColumnSpan);                    
+                    item.UpdateInputFieldWidth(inputFieldWidth);
                 }
             }
         }

@@ -368,9 +368,9 @@ namespace Fdi.Ui.View.Controls
                             maxwidth += colMatchingPeerControls.Max(pc => pc.TotalWidth);
                         }
 
-                        foreach (var matchingRow in controlsWithSpan)
+                        foreach (var spanningGroup in controlsWithSpan)
                         {
-                            if (matchingRow.ColumnSpan < control.ColumnSpan)
+                            if (spanningGroup.ColumnSpan < control.ColumnSpan)
                             {
                                 // Each peer group that spans fewer columns than this control adds
                                 // a gutter on both sides. This keeps the stretched control's edge
@@ -521,22 +521,22 @@ namespace Fdi.Ui.View.Controls
                 groupControl.AddRange(columnControlList.Where(c => c.ColumnSpan > 1 && c.Child is GroupView).ToList<ControlInformation>());
                 if (groupControl.Count > 0)
                 {
-                    var maxwidth = groupControl.Where(c => c.ColumnNumber + c.ColumnSpan == index);
-                    if (maxwidth != null && maxwidth.Count() > 0)
+                    var groupsEndingHere = groupControl.Where(c => c.ColumnNumber + c.ColumnSpan == index);
+                    if (groupsEndingHere != null && groupsEndingHere.Count() > 0)
                     {
                         // When a spanning group ends exactly at this column, the offset restarts
                         // at that group's width minus 5 instead of accumulating.
-                        xPoint = maxwidth.Max(c => c.TotalWidth) - 5;
+                        xPoint = groupsEndingHere.Max(c => c.TotalWidth) - 5;
                         continue;
                     }
                 }
 
                 if (columnControlList.Count > 0)
                 {
-                    var maxwidth = columnControlList.Where(c => c.ColumnSpan.Equals(1));
-                    if (maxwidth != null && maxwidth.Count() > 0)
+                    var singleSpanControls = columnControlList.Where(c => c.ColumnSpan.Equals(1));
+                    if (singleSpanControls != null && singleSpanControls.Count() > 0)
                     {
-                        xPoint += maxwidth.Max(whr => whr.TotalWidth);
+                        xPoint += singleSpanControls.Max(whr => whr.TotalWidth);
                     }
 
                     // The group nesting level adds one pixel per level so that nested content
@@ -549,11 +549,11 @@ namespace Fdi.Ui.View.Controls
             {
                 // These control types draw no label of their own, so the column's label and status
                 // widths are skipped over.
-                var label = currentRow.Cells.Where(item => item.ColumnNumber == controlInformation.ColumnNumber);
-                if (label != null && label.Count() != 0)
+                var columnCells = currentRow.Cells.Where(item => item.ColumnNumber == controlInformation.ColumnNumber);
+                if (columnCells != null && columnCells.Count() != 0)
                 {
-                    xPoint += label.Max(item => item.LabelWidth);
-                    xPoint += label.Max(item => item.StatusIconWidth);
+                    xPoint += columnCells.Max(item => item.LabelWidth);
+                    xPoint += columnCells.Max(item => item.StatusIconWidth);
                 }
             }
 
@@ -594,8 +594,8 @@ namespace Fdi.Ui.View.Controls
                             }
                         });
 
-                        var columnGroupWidth = groupBoxList.Where(c => c.ColumnNumber + c.ColumnSpan > controlInformation.ColumnNumber).ToList();
-                        if (columnGroupWidth != null && columnGroupWidth.Count() > 0)
+                        var coveringGroups = groupBoxList.Where(c => c.ColumnNumber + c.ColumnSpan > controlInformation.ColumnNumber).ToList();
+                        if (coveringGroups != null && coveringGroups.Count() > 0)
                         {
                             // This is a gutter on each side plus 2 for the group border. It is
                             // added once for the first group that covers the control's column, and
