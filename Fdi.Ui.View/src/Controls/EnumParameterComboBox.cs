@@ -137,8 +137,7 @@ namespace Fdi.Ui.View.Controls
             // the outer control.
             if (e.OriginalSource == this)
             {
-                var r = new TraversalRequest(FocusNavigationDirection.Next);
-                MoveFocus(r);
+                MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
             }
         }
     }

@@ -253,8 +253,7 @@ namespace Fdi.Ui.View.Controls
         /// </summary>
         private void UpdateActualSizeForEmptyColumn()
         {
-            double maxwidth = 0;
-            maxwidth = this.ActualScreenWidth;
+            double maxwidth = this.ActualScreenWidth;
             for (int index = 0; index <= this.MaximumColumnCount; index++)
             {
                 List<RowInfo> rowinfoList = this.GetRowInfo(index);
@@ -418,8 +417,7 @@ namespace Fdi.Ui.View.Controls
         /// </summary>
         internal void UpdateActualSizeBasedOnSpan()
         {
-            double maxRowwidth = 0;
-            maxRowwidth = this.Count > 0 ? this.Max(r => r.AbsoluteWidth) : 0;
+            double maxRowwidth = this.Count > 0 ? this.Max(r => r.AbsoluteWidth) : 0;
 
             this.ToList().ForEach(rowItem =>
             {
@@ -684,8 +682,7 @@ namespace Fdi.Ui.View.Controls
         /// <returns>The <see cref="List{RowInfo}" /></returns>
         internal List<RowInfo> GetRowInfo(int columnCount)
         {
-            List<RowInfo> rows = new List<RowInfo>();
-            return rows = this.Where(whr => whr.ColumnCount.Equals(columnCount)).ToList();
+            return this.Where(whr => whr.ColumnCount.Equals(columnCount)).ToList();
         }
 
         /// <summary>

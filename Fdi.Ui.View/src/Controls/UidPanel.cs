@@ -319,12 +319,11 @@ namespace Fdi.Ui.View.Controls
           int gutterCount2 = (ShowGutterOnEdges ? columnCountOfRow + 1 : columnCountOfRow - 1);
 
           double canvasWidth2 = (columnCountOfRow * ColumnWidth);
-          double maximumAvailableWidth2 = maximumAvailableWidth;
           double gutterWidth = gutterCount2 * Gutter;
 
           // Spare width is shared over twice the row's column count. Example: width 1000, 3
           // columns of 280, Gutter 10, no edges: (1000 - 840 - 20) / 6 ≈ 23.3.
-          calculatedGutter = ((maximumAvailableWidth2 - canvasWidth2 - gutterWidth) / calculatedRow);
+          calculatedGutter = ((maximumAvailableWidth - canvasWidth2 - gutterWidth) / calculatedRow);
 
         }
 
