@@ -225,7 +225,7 @@ namespace Fdi.Ui.View.Controls
                     // Two extra units of space after the unit text.
                     this._unitWidth = this.MeasureString(parameter != null ? parameter.Unit : null).Width + 2;
 
-                    this._statusIconWidth = parameterView.StatusiconLength = 18;
+                    this._statusIconWidth = parameterView.StatusiconLength = LayoutUtility.StatusIconWidth;
 
                     var enumeration = parameter as ViewModel.IEnumerationViewModel;
                     if (enumeration != null)
