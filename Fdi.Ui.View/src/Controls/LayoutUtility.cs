@@ -411,7 +411,7 @@ namespace Fdi.Ui.View.Controls
             {
                 var viewModel = parameterView.DataContext as ViewModel.IBitEnumerationViewModel;
                 // Bit enumerations shown as group boxes get 16 more label space for the box frame.
-                if (viewModel != null && viewModel != null && viewModel.LayoutSettings?.DisplayBitEnumerationAsGroupBox == true)
+                if (viewModel != null && viewModel.LayoutSettings?.DisplayBitEnumerationAsGroupBox == true)
                 {
                     parameterView.LabelLength = this.LabelWidth + 16;
                 }
