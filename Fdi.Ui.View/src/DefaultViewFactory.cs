@@ -49,7 +49,7 @@ namespace Fdi.Ui.View
 
             #region String resources
             //Localizable strings
-            _ResourceManager = GetResourceManger(currentCulture);
+            _ResourceManager = GetResourceManager(currentCulture);
             // GetString returns null when a key is missing from the chosen resource set and its
             // fallbacks, so a missing entry shows up as a null text rather than an exception.
             localizedResources[ResourceKey.RES_OK] = _ResourceManager.GetString("RES_OK", currentCulture);
@@ -168,7 +168,7 @@ namespace Fdi.Ui.View
         /// Maps the culture name to one of eight resource files; the match is on the exact full
         /// name, so for example "en-GB" or a neutral "de" falls to the default English set.
         /// </summary>
-        private ResourceManager GetResourceManger(CultureInfo culture)
+        private ResourceManager GetResourceManager(CultureInfo culture)
         {
             ResourceManager manager = null;
             // culture must not be null, since Name is read without a check.
