@@ -160,8 +160,7 @@ namespace Fdi.Ui.View
         {
             // Each Create method builds a new view on every call; nothing is cached or shared
             // between callers.
-            FrameworkElement view = new RootMenuView(viewModel);
-            return view;
+            return new RootMenuView(viewModel);
         }
 
         /// <summary>
@@ -215,8 +214,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="RootMenuItemView"/>
         public override FrameworkElement CreateRootMenuItemView(IMenuItemViewModel viewModel)
         {
-            FrameworkElement view = new RootMenuItemView(viewModel);
-            return view;
+            return new RootMenuItemView(viewModel);
         }
 
         /// <summary>
@@ -227,8 +225,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="UidLayoutView"/>
         public override FrameworkElement CreateUidLayoutView(IMenuLayoutViewModel viewModel)
         {
-            FrameworkElement view = new UidLayoutView(viewModel);
-            return view;
+            return new UidLayoutView(viewModel);
         }
 
         /// <summary>
@@ -239,8 +236,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="InLayoutMenuView"/>
         public override FrameworkElement CreateInLayoutMenuView(IInLayoutMenuViewModel viewModel)
         {
-            FrameworkElement view = new InLayoutMenuView(viewModel);
-            return view;
+            return new InLayoutMenuView(viewModel);
         }
 
         /// <summary>
@@ -251,8 +247,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="InLayoutMenuItemView"/>
         public override FrameworkElement CreateInLayoutMenuItemView(IMenuItemViewModel viewModel)
         {
-            FrameworkElement view = new InLayoutMenuItemView(viewModel);
-            return view;
+            return new InLayoutMenuItemView(viewModel);
         }
 
         /// <summary>
@@ -263,8 +258,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="PluginView"/>
         public override FrameworkElement CreateUidPluginView(IPluginViewModel viewModel)
         {
-            FrameworkElement view = new PluginView(viewModel);
-            return view;
+            return new PluginView(viewModel);
         }
 
         /// <summary>
@@ -275,8 +269,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="ImageView"/>
         public override FrameworkElement CreateUidImageView(IImageViewModel viewModel)
         {
-            FrameworkElement view = new ImageView(viewModel);
-            return view;
+            return new ImageView(viewModel);
         }
 
         /// <summary>
@@ -287,8 +280,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="TextView"/>
         public override FrameworkElement CreateUidTextView(ITextViewModel viewModel)
         {
-            FrameworkElement view = new TextView(viewModel);
-            return view;
+            return new TextView(viewModel);
         }
 
         /// <summary>
@@ -301,8 +293,7 @@ namespace Fdi.Ui.View
         {
             // Fully qualified because another TabView type name is also in scope through the
             // imported namespaces.
-            ITabView view = new Fdi.Ui.View.LayoutViews.TabView(layoutSettings);
-            return view;
+            return new Fdi.Ui.View.LayoutViews.TabView(layoutSettings);
         }
 
         /// <summary>
@@ -313,8 +304,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="PageView"/>
         public override FrameworkElement CreateUidPageView(IPageViewModel viewModel)
         {
-            FrameworkElement view = new PageView(viewModel);
-            return view;
+            return new PageView(viewModel);
         }
 
         /// <summary>
@@ -325,8 +315,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="GroupView"/>
         public override FrameworkElement CreateUidGroupView(IMenuLayoutViewModel viewModel)
         {
-            FrameworkElement view = new GroupView(viewModel);
-            return view;
+            return new GroupView(viewModel);
         }
 
         /// <summary>
@@ -367,8 +356,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="GraphView"/>     
         public override FrameworkElement CreateUidGraphView(IGraphViewModel viewModel)
         {
-            FrameworkElement view = new GraphView(viewModel);
-            return view;
+            return new GraphView(viewModel);
         }
 
         /// <summary>
@@ -379,8 +367,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="ParameterView"/>     
         public override FrameworkElement CreateUidParameterView(IParameterViewModelBase viewModel)
         {
-            FrameworkElement view = new ParameterView(viewModel);
-            return view;
+            return new ParameterView(viewModel);
         }
 
         /// <summary>
@@ -392,8 +379,7 @@ namespace Fdi.Ui.View
         public override FrameworkElement CreateUidTableView(ITableViewModel viewModel)
         {
             // Fully qualified to pick the table view from the LayoutViews.Table namespace.
-            FrameworkElement view = new Fdi.Ui.View.LayoutViews.Table.TableView(viewModel);
-            return view;
+            return new Fdi.Ui.View.LayoutViews.Table.TableView(viewModel);
         }
 
         /// <summary>
@@ -406,8 +392,7 @@ namespace Fdi.Ui.View
         {
             // Takes the base view model interface, so any row item can be wrapped in a table item
             // view.
-            FrameworkElement view = new Fdi.Ui.View.LayoutViews.Table.TableItemView(viewModel);
-            return view;
+            return new Fdi.Ui.View.LayoutViews.Table.TableItemView(viewModel);
         }
 
         /// <summary>
@@ -418,8 +403,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="GridView"/>
         public override FrameworkElement CreateUidGridView(IGridViewModel viewModel)
         {
-            FrameworkElement view = new GridView(viewModel);
-            return view;
+            return new GridView(viewModel);
         }
 
         /// <summary>
@@ -430,8 +414,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="ActionButtonView"/>
         public override FrameworkElement CreateUidActionView(IActionViewModel viewModel)
         {
-            FrameworkElement view = new ActionButtonView(viewModel);
-            return view;
+            return new ActionButtonView(viewModel);
         }
 
         /// <summary>
@@ -442,8 +425,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="WindowButtonView"/>
         public override FrameworkElement CreateUidWindowButtonView(IWindowButtonViewModel viewModel)
         {
-            FrameworkElement view = new WindowButtonView(viewModel);
-            return view;
+            return new WindowButtonView(viewModel);
         }
 
         /// <summary>
@@ -454,8 +436,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="UipActionAreaView"/>
         public override FrameworkElement CreateUidActionAreaView(IUipActionAreaViewModel viewModel)
         {
-            FrameworkElement view = new UipActionAreaView(viewModel);
-            return view;
+            return new UipActionAreaView(viewModel);
         }
 
         /// <summary>
@@ -466,8 +447,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="PendingActionView"/>
         public override FrameworkElement CreatePendingActionView(IPendingActionViewModel viewModel)
         {
-            FrameworkElement view = new PendingActionView(viewModel);
-            return view;
+            return new PendingActionView(viewModel);
         }
 
         /// <summary>
@@ -478,8 +458,7 @@ namespace Fdi.Ui.View
         /// <seealso cref="SingleLayoutItemWindowView"/>
         public override FrameworkElement CreateSingleLayoutItemWindowView(ISingleLayoutItemWindowViewModel viewModel)
         {
-            FrameworkElement view = new SingleLayoutItemWindowView(viewModel);
-            return view;
+            return new SingleLayoutItemWindowView(viewModel);
         }
     }
 }
