@@ -54,9 +54,8 @@ namespace Fdi.Ui.View.LayoutViews
 		    // them.
 		    InitializeComponent();
 
-			var menuItemViewModel = _viewModel;
-			Header = menuItemViewModel;
-			DataContext = menuItemViewModel;
+			Header = _viewModel;
+			DataContext = _viewModel;
 			// FindResource throws if a key is missing, so each template key must exist in
 			// reachable resources.
 			HeaderTemplate = SelectTemplate();

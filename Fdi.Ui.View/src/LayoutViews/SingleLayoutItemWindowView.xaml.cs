@@ -25,10 +25,8 @@ namespace Fdi.Ui.View.LayoutViews
 			SetResourceReference(StyleProperty, typeof(ScrollViewer));
 
 			// Auto on both axes lets OnScrollChanged react when a scrollbar appears or disappears.
-			const ScrollBarVisibility vbar = ScrollBarVisibility.Auto;
-			const ScrollBarVisibility hbar = ScrollBarVisibility.Auto;
-			VerticalScrollBarVisibility = vbar;
-			HorizontalScrollBarVisibility = hbar;
+			VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
+			HorizontalScrollBarVisibility = ScrollBarVisibility.Auto;
 
 			var settings = viewModel.LayoutSettings;
 
