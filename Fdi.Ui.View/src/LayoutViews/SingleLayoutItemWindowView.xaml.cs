@@ -123,10 +123,10 @@ namespace Fdi.Ui.View.LayoutViews
 		{
 			if (newLayoutItem is DataModel.ImageT)
 			{
-				DataModel.ImageT imageView = (DataModel.ImageT)newLayoutItem;
+				DataModel.ImageT imageLayoutItem = (DataModel.ImageT)newLayoutItem;
 				// Inline images take the smallest width; other images fall back to the panel
 				// default.
-				UidPanel.SetUidWidth(view, imageView.Inline ? (UidSize?)UidSize.XXX_SMALLL : null);
+				UidPanel.SetUidWidth(view, imageLayoutItem.Inline ? (UidSize?)UidSize.XXX_SMALLL : null);
 				UidPanel.SetUidHeight(view, null);
 			}
 			else if (newLayoutItem is DataModel.ActionT || newLayoutItem is DataModel.PluginT || newLayoutItem is string)
@@ -139,17 +139,17 @@ namespace Fdi.Ui.View.LayoutViews
 			else if (newLayoutItem is DataModel.UiElementSizeableT)
 			{
 				var sizableLayoutItem = newLayoutItem as DataModel.UiElementSizeableT;
-				var parameterView = sizableLayoutItem as DataModel.ParameterT;
+				var parameterLayoutItem = sizableLayoutItem as DataModel.ParameterT;
 				
 				// Bit enumeration parameters get their height here instead of from the
 				// sizeable-element rule; width still comes from that rule.
-				if (parameterView != null 
-					&& parameterView.UITemplate != null
-					&& parameterView.UITemplate.Item is DataModel.BitEnumerationItemListT)
+				if (parameterLayoutItem != null 
+					&& parameterLayoutItem.UITemplate != null
+					&& parameterLayoutItem.UITemplate.Item is DataModel.BitEnumerationItemListT)
 				{
 					// Height for bit enums are only 0.5U if they have a single item and have no label
-					if ( ((DataModel.BitEnumerationItemListT)parameterView.UITemplate.Item).BitEnumerationItem!=null &&
-						((DataModel.BitEnumerationItemListT)parameterView.UITemplate.Item).BitEnumerationItem.Length == 1 && !parameterView.DisplayLabel)
+					if ( ((DataModel.BitEnumerationItemListT)parameterLayoutItem.UITemplate.Item).BitEnumerationItem!=null &&
+						((DataModel.BitEnumerationItemListT)parameterLayoutItem.UITemplate.Item).BitEnumerationItem.Length == 1 && !parameterLayoutItem.DisplayLabel)
 					{
 						UidPanel.SetUidHeight(view, UidSize.XXX_SMALLL);	
 					}
