@@ -17,7 +17,7 @@ namespace KGP5000HARTDTM.Ui.ViewModel.Commands
     {
         #region Private Data Members
 
-        private EditContextManager deviceUiHostViewModel;
+        private EditContextManager editContextManager;
         private Dispatcher dispatcher;
         private EditContext _activeEditContext;
         private ILogger _Log;
@@ -26,13 +26,13 @@ namespace KGP5000HARTDTM.Ui.ViewModel.Commands
         #region Public Definitions
 
         /// <summary>
-        /// The manager, passed as deviceUiHostViewModel, must not be null, because it is subscribed
+        /// The manager, passed as editContextManager, must not be null, because it is subscribed
         /// to immediately. Dispose removes the subscription.
         /// </summary>
-        public RevertCommand(Dispatcher dispatcher, EditContextManager deviceUiHostViewModel, ILogger _Log)
+        public RevertCommand(Dispatcher dispatcher, EditContextManager editContextManager, ILogger _Log)
         {
-            this.deviceUiHostViewModel = deviceUiHostViewModel;
-            this.deviceUiHostViewModel.ActiveEditContextChanged += ActiveEditContextChanged;
+            this.editContextManager = editContextManager;
+            this.editContextManager.ActiveEditContextChanged += ActiveEditContextChanged;
             this.dispatcher = dispatcher;
             this._Log = _Log;
         }
@@ -157,10 +157,10 @@ namespace KGP5000HARTDTM.Ui.ViewModel.Commands
         {
             if (isDisposable)
             {
-                if (deviceUiHostViewModel != null)
+                if (editContextManager != null)
                 {
-                    deviceUiHostViewModel.ActiveEditContextChanged -= ActiveEditContextChanged;
-                    deviceUiHostViewModel = null;
+                    editContextManager.ActiveEditContextChanged -= ActiveEditContextChanged;
+                    editContextManager = null;
                 }
 
                 // Unsubscribe from the active context too, or its Changed event keeps a reference
