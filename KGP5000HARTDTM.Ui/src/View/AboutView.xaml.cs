@@ -199,7 +199,7 @@ namespace KGP5000HARTDTM.Ui.View
         public AboutView(ILogger log, uDTMBase.Common.DtmInfo dtmInfo, uDTM.Core2.IUDtmUIConnector2 dtmUIConnector)
         {
             //Get Resource Data.
-            _Resources = GetResourceManger(CultureInfo.GetCultureInfo((int)dtmInfo.LanguageID));
+            _Resources = GetResourceManager(CultureInfo.GetCultureInfo((int)dtmInfo.LanguageID));
             // Resources are resolved first so CloseText is filled even when the constructor
             // returns early below. GetString returns null for a missing key.
             _CloseText = _Resources.GetString("Res_Close");
@@ -299,7 +299,7 @@ namespace KGP5000HARTDTM.Ui.View
         /// Matching is on the exact culture name. Any other culture, e.g. "en-GB" or "de-AT", falls
         /// back to the English strings.
         /// </summary>
-        private ResourceManager GetResourceManger(CultureInfo culture)
+        private ResourceManager GetResourceManager(CultureInfo culture)
         {
             if (culture.Name == "en-US")
                 return new ResourceManager("KGP5000HARTDTM.Ui.Resources.Strings.Resources-EN", typeof(AboutView).Assembly);

@@ -167,7 +167,7 @@ namespace KGP5000HARTDTM.Ui.ViewModel
 
             // CultureInfo.GetCultureInfo throws CultureNotFoundException for a LanguageID it does
             // not know, and that stops construction.
-            _Resources = GetResourceManger(CultureInfo.GetCultureInfo((int)dtmInfo.LanguageID));   //Resource 获取
+            _Resources = GetResourceManager(CultureInfo.GetCultureInfo((int)dtmInfo.LanguageID));   //Resource 获取
 
             _ApplyText = _Resources.GetString("Res_Apply");
             _CloseText = _Resources.GetString("Res_Close");
@@ -222,7 +222,7 @@ namespace KGP5000HARTDTM.Ui.ViewModel
         /// neutral "de", falls back to the English set. A new language needs both a branch here and
         /// a matching embedded resource.
         /// </summary>
-        private ResourceManager GetResourceManger(CultureInfo culture)                  //多语言
+        private ResourceManager GetResourceManager(CultureInfo culture)                  //多语言
         {
             if (culture.Name == "en-US")
             {
