@@ -398,7 +398,7 @@ namespace KGP5000HARTDTM.Ui.View
         #region IDeviceUIView Members
 
         /// <summary>
-        /// IdentificationDeviceUIView
+        /// IDeviceUIView
         /// Initialize
         /// </summary>
         public bool Initialize()
@@ -409,7 +409,7 @@ namespace KGP5000HARTDTM.Ui.View
         }
 
         /// <summary>
-        /// IdentificationDeviceUIView
+        /// IDeviceUIView
         /// OnOnlineStateChanged
         /// </summary>
         public void OnOnlineStateChanged(bool state)
@@ -420,7 +420,7 @@ namespace KGP5000HARTDTM.Ui.View
 
 
         /// <summary>
-        /// IdentificationDeviceUIView
+        /// IDeviceUIView
         /// Refresh
         /// </summary>
         public void Refresh()
@@ -431,7 +431,7 @@ namespace KGP5000HARTDTM.Ui.View
 
 
         /// <summary>
-        /// IdentificationDeviceUIView
+        /// IDeviceUIView
         /// PrepareToRelease
         /// </summary>
         public bool PrepareToRelease()
