@@ -229,7 +229,6 @@ namespace KGP5000HARTDTM.Ui.View
             {
                 string[] themefile = { };
                 string themePath = string.Empty;
-                ResourceDictionary loaddll = new ResourceDictionary();
 
                 string targetDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
