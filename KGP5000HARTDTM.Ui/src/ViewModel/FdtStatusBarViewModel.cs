@@ -323,7 +323,7 @@ namespace KGP5000HARTDTM.Ui.ViewModel
                 // NotConnected is rewritten to "Disconnected" here, so the Disconnected branch
                 // below localizes it. Example: "NotConnected" shows the Res_Disconnected text with
                 // the Disconnected.ico icon.
-                CommunicationStatus = (status == CommunicationStatusConst.NotConnected) ? "Disconnected" : status;
+                CommunicationStatus = (status == CommunicationStatusConst.NotConnected) ? CommunicationStatusConst.Disconnected : status;
                 // The icon is chosen from the raw constant, before status is replaced by localized
                 // text.
                 CommStatusIcon = GetCommStatusIcon(status);
@@ -554,7 +554,7 @@ namespace KGP5000HARTDTM.Ui.ViewModel
                     return _Resources.GetString("Res_ValidModified");
                 case "invalidModified":
                     return _Resources.GetString("Res_InvalidModified");
-                case "allDataLoaded":
+                case DtmDataState.AllDataLoaded:
                     return _Resources.GetString("Res_AllDataLoaded");
                 case "zombie":
                     return _Resources.GetString("Res_Zombie");
