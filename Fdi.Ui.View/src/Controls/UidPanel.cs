@@ -290,13 +290,13 @@ namespace Fdi.Ui.View.Controls
 
       ColumnCount = _calculatedNumberOfColumns;
 
-      double width2 = ShowGutterOnEdges ? _layoutSettings.HorizontalSpaceOfGroupFrame : 0;
+      double groupFrameSpace = ShowGutterOnEdges ? _layoutSettings.HorizontalSpaceOfGroupFrame : 0;
 
       int gutterCount = (ShowGutterOnEdges ? ColumnCount + 1 : ColumnCount - 1);
 
       // Example: 3 columns of 280 with Gutter 10 and no edge gutters gives 2 gutters, so 840 + 20
       // = 860.
-      double canvasWidth = ColumnCount * ColumnWidth + gutterCount * Gutter + width2;
+      double canvasWidth = ColumnCount * ColumnWidth + gutterCount * Gutter + groupFrameSpace;
       // Under unbounded width the panel measures exactly to its content. Otherwise it takes the
       // offered width but never less than the content.
       double maximumAvailableWidth = double.IsPositiveInfinity(availableSize.Width) ? canvasWidth : Math.Max(availableSize.Width, canvasWidth);
@@ -316,14 +316,14 @@ namespace Fdi.Ui.View.Controls
         {
           int columnCountOfRow = CalculateColumnCountOfRow(_rowAndColumnLayouts, _calculatedNumberOfColumns, i);
           int calculatedRow = columnCountOfRow * 2;
-          int gutterCount2 = (ShowGutterOnEdges ? columnCountOfRow + 1 : columnCountOfRow - 1);
+          int rowGutterCount = (ShowGutterOnEdges ? columnCountOfRow + 1 : columnCountOfRow - 1);
 
-          double canvasWidth2 = (columnCountOfRow * ColumnWidth);
-          double gutterWidth = gutterCount2 * Gutter;
+          double rowColumnsWidth = (columnCountOfRow * ColumnWidth);
+          double gutterWidth = rowGutterCount * Gutter;
 
           // Spare width is shared over twice the row's column count. Example: width 1000, 3
           // columns of 280, Gutter 10, no edges: (1000 - 840 - 20) / 6 ≈ 23.3.
-          calculatedGutter = ((maximumAvailableWidth - canvasWidth2 - gutterWidth) / calculatedRow);
+          calculatedGutter = ((maximumAvailableWidth - rowColumnsWidth - gutterWidth) / calculatedRow);
 
         }
 
@@ -464,17 +464,17 @@ namespace Fdi.Ui.View.Controls
 
       double calculatedGutter = gutterCount == 0 ? 0 : Math.Min(Gutter, canvasSize / gutterCount);
 
-      double width2 = ShowGutterOnEdges ? _layoutSettings.HorizontalSpaceOfGroupFrame : 0;
+      double groupFrameSpace = ShowGutterOnEdges ? _layoutSettings.HorizontalSpaceOfGroupFrame : 0;
 
-      double calculatedWidth2 = gutterCount * calculatedGutter;
+      double guttersWidth = gutterCount * calculatedGutter;
 
       // The arrange canvas is at least the final width and at least the columns plus the shrunken
       // gutters and group-frame space.
-      double canvasSize2 = Math.Max(finalSize.Width, ColumnCount * ColumnWidth + calculatedWidth2 + width2);
+      double canvasWidth = Math.Max(finalSize.Width, ColumnCount * ColumnWidth + guttersWidth + groupFrameSpace);
 
       double nextAvailableTop = 0;
 
-      double calculatedGutter2 = 0;
+      double edgeGutter = 0;
 
 
       double[] bottomOfColumns = new double[_calculatedNumberOfColumns];
@@ -486,16 +486,16 @@ namespace Fdi.Ui.View.Controls
         {
           int columnCountOfRow = CalculateColumnCountOfRow(_rowAndColumnLayouts, _calculatedNumberOfColumns, i);
           double calculatedRow = columnCountOfRow * 5;
-          int gutterCount2 = (ShowGutterOnEdges ? columnCountOfRow + 1 : columnCountOfRow - 1);
-          double canvasSize3 = Math.Max(finalSize.Width, canvasSize2);
-          double canvasWidth2 = (columnCountOfRow * ColumnWidth);
-          double gutterWidth = gutterCount2 * Gutter;
+          int rowGutterCount = (ShowGutterOnEdges ? columnCountOfRow + 1 : columnCountOfRow - 1);
+          double rowCanvasWidth = Math.Max(finalSize.Width, canvasWidth);
+          double rowColumnsWidth = (columnCountOfRow * ColumnWidth);
+          double gutterWidth = rowGutterCount * Gutter;
 
           // Arrange shares spare width over five times the row's column count, clamped at zero so
           // crowded rows never get negative spacing.
-          calculatedGutter = Math.Max(0, (canvasSize3 - canvasWidth2 - gutterWidth) / calculatedRow);
+          calculatedGutter = Math.Max(0, (rowCanvasWidth - rowColumnsWidth - gutterWidth) / calculatedRow);
           // Full-width items are offset by one gutter only when edge gutters are shown.
-          calculatedGutter2 = ShowGutterOnEdges ? Gutter : 0;
+          edgeGutter = ShowGutterOnEdges ? Gutter : 0;
         }
 
         if (item.IsRowBreak)
@@ -513,17 +513,17 @@ namespace Fdi.Ui.View.Controls
 
         if (!item.ColumnSpan.HasValue)
         {
-          double calculatedWidth4 = canvasSize2 - (ShowGutterOnEdges ? 2 * Gutter : 0);
+          double fullRowWidth = canvasWidth - (ShowGutterOnEdges ? 2 * Gutter : 0);
 
-          Double top2 = MaxBottomOfColumns(bottomOfColumns, 0, ColumnCount);
+          Double fullRowTop = MaxBottomOfColumns(bottomOfColumns, 0, ColumnCount);
 
-          Double height2 = frameElement.DesiredSize.Height;
-          nextAvailableTop = top2 + height2 + GapBetweenColumnItems;
-          SetBottomOfColumns(bottomOfColumns, 0, ColumnCount, top2 + height2 + GapBetweenColumnItems);
+          Double fullRowHeight = frameElement.DesiredSize.Height;
+          nextAvailableTop = fullRowTop + fullRowHeight + GapBetweenColumnItems;
+          SetBottomOfColumns(bottomOfColumns, 0, ColumnCount, fullRowTop + fullRowHeight + GapBetweenColumnItems);
 
           // A full-width item keeps its measured height and fills the canvas width less the edge
           // gutters.
-          frameElement.Arrange(new Rect(calculatedGutter2, top2, calculatedWidth4, height2));
+          frameElement.Arrange(new Rect(edgeGutter, fullRowTop, fullRowWidth, fullRowHeight));
         }
         else
         {
@@ -557,7 +557,7 @@ namespace Fdi.Ui.View.Controls
 
           if (_IsColumnSpanAppear)
           {
-            left = calculatedGutter2 + firstColumn * (ColumnWidth + firstWidth) + calculatedGutter;
+            left = edgeGutter + firstColumn * (ColumnWidth + firstWidth) + calculatedGutter;
           }
           else
           {
@@ -580,7 +580,7 @@ namespace Fdi.Ui.View.Controls
         }
 
       }
-      return new Size(canvasSize2, nextAvailableTop);
+      return new Size(canvasWidth, nextAvailableTop);
     }
 
     /// <summary>
@@ -595,7 +595,7 @@ namespace Fdi.Ui.View.Controls
                                       (uiElement as TextView).FontStyle,
                                       (uiElement as TextView).FontWeight,
                                       (uiElement as TextView).FontStretch);
-        FormattedText _textInfo1 = new FormattedText(
+        FormattedText _textInfo = new FormattedText(
                                    (uiElement as TextView).Text,
                                    Thread.CurrentThread.CurrentCulture,
                                    (uiElement as TextView).FlowDirection,
@@ -603,7 +603,7 @@ namespace Fdi.Ui.View.Controls
                                    (uiElement as TextView).FontSize,
                                    (uiElement as TextView).Foreground);
 
-        if (_textInfo1.Width > (uiElement as TextView).DesiredSize.Width)
+        if (_textInfo.Width > (uiElement as TextView).DesiredSize.Width)
         {
           (uiElement as TextView).Margin = new Thickness(0, 0, 0, 0);
         }
