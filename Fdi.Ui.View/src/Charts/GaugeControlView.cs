@@ -382,12 +382,12 @@ namespace Fdi.Ui.View.Charts
         private Transform OnLoadtransform(double value)
         {
             TransformGroup transformGroup = new TransformGroup();
-            RotateTransform rotateTransform1 = new RotateTransform();
+            RotateTransform rotateTransform = new RotateTransform();
 
             TranslateTransform translateTransform = new TranslateTransform();
             translateTransform.X = value / 2;
 
-            transformGroup.Children.Add(rotateTransform1);
+            transformGroup.Children.Add(rotateTransform);
             transformGroup.Children.Add(translateTransform);
             return transformGroup;
         }
