@@ -59,17 +59,17 @@ namespace Fdi
         {
             // Built on the runtime type so that members declared by derived classes are copied
             // too.
-            var serializer1 = new DataContractSerializer(GetType());
+            var serializer = new DataContractSerializer(GetType());
             var memStream = new MemoryStream();
 
             try
             {
                 // Deserialization skips constructors, so ids keep their Guid. A member whose
                 // runtime type the serializer does not know throws SerializationException.
-                serializer1.WriteObject(memStream, this);
+                serializer.WriteObject(memStream, this);
                 memStream.Seek(0, SeekOrigin.Begin);
                 // The cast throws if the runtime type is not T.
-                return (T)serializer1.ReadObject(memStream);
+                return (T)serializer.ReadObject(memStream);
             }
             finally
             {
