@@ -394,9 +394,9 @@ namespace Fdi.Ui.ViewModel.Content
 			{
 				string dateFormat = formatPair.Value;
 				if (formatPair.Key == "%c")
-					dateFormat = string.Format("{0}", "ddd MMM dd HH:mm:ss yyyy");
+					dateFormat = "ddd MMM dd HH:mm:ss yyyy";
 				if (formatPair.Key == "%x")
-					dateFormat = string.Format("{0}", "MM/dd/yy");
+					dateFormat = "MM/dd/yy";
 
 				clrTimeFormatString = clrTimeFormatString.Replace(formatPair.Key, dateFormat);
 				clrEditTimeFormatString = clrEditTimeFormatString.Replace(formatPair.Key, dateFormat);
@@ -463,9 +463,9 @@ namespace Fdi.Ui.ViewModel.Content
 			{
 				string dateFormat = formatPair.Value;
 				if (formatPair.Key == "%c")
-					dateFormat = string.Format("{0}", "ddd MMM dd HH:mm:ss yyyy");
+					dateFormat = "ddd MMM dd HH:mm:ss yyyy";
 				if (formatPair.Key == "%x")
-					dateFormat = string.Format("{0}", "MM/dd/yy");
+					dateFormat = "MM/dd/yy";
 
 				clrTimeFormatString = clrTimeFormatString.Replace(formatPair.Key, dateFormat);
 				clrEditTimeFormatString = clrEditTimeFormatString.Replace(formatPair.Key, dateFormat);
